@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MySql.Data.MySqlClient;
+using DrareFen = talveVik.RyQuickSQL;
 
 namespace talveVik
 {
@@ -203,7 +204,7 @@ namespace talveVik
 
         public int CreateDb(DrareFen mySQL)
         {
-            string sql = "CREATE TABLE " + mySQL.TableName + " ([ID] INTEGER PRIMARY KEY,";
+            string sql = "CREATE TABLE " + mySQL.TableName + " (`ID` INTEGER PRIMARY KEY AUTO_INCREMENT,";
             for (int i = 0; i < mySQL.List.Count; i++)
             {
                 SQLIitem item = mySQL.List[i];
@@ -212,28 +213,28 @@ namespace talveVik
                 {
                     if (item.len == 0)
                     {
-                        sql += "[" + item.Field + "] [nvarchar](max),";
+                        sql += "`" + item.Field + "` longtext,";
                     }
                     else
                     {
-                        sql += "[" + item.Field + "] [nvarchar](" + item.len.ToString() + "),";
+                        sql += "`" + item.Field + "` nvarchar(" + item.len.ToString() + "),";
                     }
                 }
                 else if (item.value is int || item.value is Int64)
                 {
-                    sql += "[" + item.Field + "] [int] 0,";
+                    sql += "`" + item.Field + "` int default 0,";
                 }
                 else if (item.value is double || item.value is float)
                 {
-                    sql += "[" + item.Field + "] [float] 0,";
+                    sql += "`" + item.Field + "` float default 0,";
                 }
                 else if (item.value is DateTime)
                 {
-                    sql += "[" + item.Field + "] [DATETIME],";
+                    sql += "`" + item.Field + "` DATETIME,";
                 }
                 else if (item.value is byte[])
                 {
-                    sql += "[" + item.Field + "] [LONGBLOB],";
+                    sql += "`" + item.Field + "` LONGBLOB,";
                 }
             }
             return ExecuteNonQuery(sql.Substring(0, sql.Length - 1) + ")", (object[])null);
