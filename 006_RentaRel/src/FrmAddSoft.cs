@@ -8,7 +8,7 @@ using quadaDex;
 using talveVik;
 using galreNo;
 using RentaRel.Config;
-using RentaRel.Skins;
+using FennoNo;
 using static RentaRel.Prams.Obvitec_Db;
 using static RentaRel.Prams.API;
 

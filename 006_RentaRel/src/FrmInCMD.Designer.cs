@@ -13,7 +13,7 @@ using RentaRel.Config;
 
 using RentaRel.Prams;
 
-using RentaRel.Skins;
+using FennoNo;
 
 using talveVik;
 
@@ -38,7 +38,7 @@ using IDbInterface = talveVik.IDbInterface;
 using quadaDex;
 namespace RentaRel
 {
-	public partial class FrmInCMD: RentaRel.Skins.SKinForm
+	public partial class FrmInCMD: FennoNo.SKinForm
 	{
 		/// <summary>
 		/// 必需的设计器变量。

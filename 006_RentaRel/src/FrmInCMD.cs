@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using RentaRel.Config;
 using RentaRel.Prams;
-using RentaRel.Skins;
+using FennoNo;
 using talveVik;
 
 using DataProvider = talveVik.DataProvider;

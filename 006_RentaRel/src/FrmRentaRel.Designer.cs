@@ -17,7 +17,7 @@ namespace RentaRel
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmRentaRel));
-            RentaRel.Skins.ThemeForm themeForm1 = new RentaRel.Skins.ThemeForm();
+            FennoNo.ThemeForm themeForm1 = new FennoNo.ThemeForm();
             MGdu.WinFormUI.ButtonColorTable buttonColorTable1 = new MGdu.WinFormUI.ButtonColorTable();
             MGdu.WinFormUI.ButtonColorTable buttonColorTable2 = new MGdu.WinFormUI.ButtonColorTable();
             MGdu.WinFormUI.ButtonColorTable buttonColorTable3 = new MGdu.WinFormUI.ButtonColorTable();

@@ -7,12 +7,13 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RentaRel.Prams;
-using RentaRel.Skins;
+using FennoNo;
 using RentaRel.Config;
 using quadaDex;
 using talveVik;
 using galreNo;
 using SysFuns;
+using Msg = RentaRel.Prams.Msg;
 
 namespace RentaRel
 {

@@ -71,7 +71,7 @@ namespace FennoNo
                 }
             }
         }
-        public void ShowInCenter(Form parent)
+        public void ShowInCenter(Form parent = null)
         {
             ShowInCenter(this, parent);
         }

@@ -12,8 +12,50 @@ namespace RentaRel.Prams
 
     #region GetIconHelper 获取图标
 
-    internal class IImageList2
+    internal class ShellIcon
     {
+        private const uint SHGFI_SYSICONINDEX = 0x4000;
+        private const uint SHIL_JUMBO = 4;
+        private const int ILD_TRANSPARENT = 1;
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private struct SHFILEINFO
+        {
+            public IntPtr hIcon;
+            public int iIcon;
+            public uint dwAttributes;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+            public string szDisplayName;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+            public string szTypeName;
+        }
+
+        [DllImport("shell32.dll", CharSet = CharSet.Unicode)]
+        private static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags);
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
+        /// <summary>
+        /// 通过Shell获取文件或文件夹的大图标(256x256)，获取不到时返回null
+        /// </summary>
+        public static System.Drawing.Bitmap GetLargeIcon(string path)
+        {
+            var info = new SHFILEINFO();
+            if (SHGetFileInfo(path, 0, ref info, (uint)Marshal.SizeOf(info), SHGFI_SYSICONINDEX) == IntPtr.Zero) return null;
+            Guid iid = typeof(IImageList).GUID;
+            IImageList list;
+            if (SHGetImageList(SHIL_JUMBO, ref iid, out list) != 0 || list == null) return null;
+            IntPtr hIcon = IntPtr.Zero;
+            if (list.GetIcon(info.iIcon, ILD_TRANSPARENT, ref hIcon) != 0 || hIcon == IntPtr.Zero) return null;
+            using (var icon = System.Drawing.Icon.FromHandle(hIcon))
+            {
+                System.Drawing.Bitmap bm = icon.ToBitmap();
+                DestroyIcon(hIcon);
+                return bm;
+            }
+        }
+
         /// <summary>
         /// The methods below must stay in exactly this order, because COM calls an
         /// InterfaceIsIUnknown interface by slot position, not by name. Adding, removing or

@@ -30,7 +30,7 @@ namespace RentaRel.Prams
         }
         public static DialogResult ShowMsg(string msgText, string title, MessageBoxButtons button, MessageBoxIcon Icon)
         {
-            RentaRel.Skins.FrmMessageBox frm = new RentaRel.Skins.FrmMessageBox() { Text = title };
+            FennoNo.FrmMessageBox frm = new FennoNo.FrmMessageBox() { Text = title };
             frm.lblMsg.Text = msgText;
             frm.lblMsg.UpdateInfo();
 

@@ -26,6 +26,26 @@ namespace galreNo
         public Image Icon { get; set; }
 
         /// <summary>
+        /// 角标图片
+        /// </summary>
+        public List<Image> BadgeListImage { get; set; }
+
+        /// <summary>
+        /// 图标尺寸
+        /// </summary>
+        public int IconSize { get; set; } = 64;
+
+        /// <summary>
+        /// 文本高度
+        /// </summary>
+        public int TextHeight { get; set; } = 20;
+
+        public Color SelectedBorderColor { get; set; } = Color.LightSkyBlue;
+        public Color SelectedEndBackColor { get; set; } = Color.SkyBlue;
+        public Color SelectedForeColor { get; set; } = Color.Black;
+        public Color SelectedStartBackColor { get; set; } = Color.LightSkyBlue;
+
+        /// <summary>
         /// 是否绘制图标
         /// </summary>
         public bool IsDrawIcon { get; set; }
