@@ -27,18 +27,26 @@ namespace Tests
 
         public static object Call(object o, string name, params object[] args)
         {
-            return o.GetType().GetMethod(name, All).Invoke(o, args);
+            foreach (var m in o.GetType().GetMethods(All))
+            {
+                if (m.Name == name && m.GetParameters().Length == args.Length) return m.Invoke(o, args);
+            }
+            throw new MissingMethodException(name);
         }
 
-        [ThreadStatic] static List<Func<Form, bool>> handlers;
+        [ThreadStatic] static List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers;
         [ThreadStatic] static Timer timer;
 
         static void Tick(object sender, EventArgs e)
         {
             foreach (Form f in new List<Form>(OpenForms()))
             {
-                if (!f.Visible || handlers.Count == 0) continue;
-                if (handlers[0](f)) handlers.RemoveAt(0);
+                if (handlers.Count == 0) break;
+                if (!f.Visible || !handlers[0].Key(f)) continue;
+                Action<Form> act = handlers[0].Value;
+                handlers.RemoveAt(0);
+                // Run after this tick returns, so the timer can answer dialogs that act opens.
+                f.BeginInvoke(act, f);
             }
             if (handlers.Count == 0) timer.Stop();
         }
@@ -55,16 +63,11 @@ namespace Tests
         {
             if (timer == null)
             {
-                handlers = new List<Func<Form, bool>>();
+                handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
                 timer = new Timer { Interval = 30 };
                 timer.Tick += Tick;
             }
-            handlers.Add(f =>
-            {
-                if (!(f is T) || !f.Modal) return false;
-                act((T)f);
-                return true;
-            });
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && f.Modal, f => act((T)f)));
             timer.Start();
         }
 

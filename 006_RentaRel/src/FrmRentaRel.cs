@@ -815,13 +815,13 @@ namespace RentaRel
                     TabList_Column.SelectedItems[0].Remove();
 
                     db.BeginTransaction();
-                    // Items from the second onward get sortindex equal to their position. For
-                    // example, three remaining tabs give 1 and 2 to the second and third.
-                    for (int i = 1; i < TabList_Column.Items.Count; i++)
+                    // The remaining tabs get sortindex 1..n in list order. For example, three
+                    // remaining tabs give 1, 2 and 3.
+                    for (int i = 0; i < TabList_Column.Items.Count; i++)
                     {
                         int id = TabList_Column.Items[i].Tag.ToInt();
                         RyQuickSQL rsql = new RyQuickSQL("Columns");
-                        rsql.AddField("sortindex", i);
+                        rsql.AddField("sortindex", i + 1);
                         db.ExecuteNonQuery(rsql.GetUpdateSQL() + " where id=" + id, rsql);
                     }
                     db.Commit();
