@@ -6,19 +6,19 @@ namespace quadaDex
 /// Keeps one current entry in xmlNode and element; the attribute getters and setters and DeleteNode
 /// all act on it, so a Select or Add call must come first.
 /// </summary>
-internal class clsStorage
+public class Storage
 {
     private XmlNode xmlNode;
     private XmlElement element;
     private XmlDocument xmlDoc = new XmlDocument();
 
-    public clsStorage()
+    public Storage()
     {
         string XMLText = "<root></root>";
         xmlDoc.LoadXml(XMLText);
     }
 
-    public clsStorage(string XMLText)
+    public Storage(string XMLText)
     {
         try
         {
@@ -178,6 +178,28 @@ internal class clsStorage
         {
             return 0;
         }
+    }
+
+    //选择 id 为 set 的设置节点，不存在时创建
+    public int SelectNodeBySet()
+    {
+        return SelectNode2("id", "set");
+    }
+
+    //读取属性的值(int、double、bool)，没有或无效时为默认值
+    public int GetAttrValue(string strNode, int defValue)
+    {
+        return GetAttrValueByInt(strNode, defValue);
+    }
+
+    public double GetAttrValue(string strNode, double defValue)
+    {
+        return (double)GetAttrValueByDecimal(strNode, (decimal)defValue);
+    }
+
+    public bool GetAttrValue(string strNode, bool defValue)
+    {
+        return GetAttrValueByBool(strNode, defValue);
     }
 
     //制定属性的值

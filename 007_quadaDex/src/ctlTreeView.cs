@@ -579,9 +579,9 @@ namespace quadaDex
             string txtTag = "";
             if (tn.Tag != null)
                 txtTag = tn.Tag.ToString();
-            // The Tag holds a serialized text that clsStorage reads. The Keys, Pwd and AuthUser
+            // The Tag holds a serialized text that Storage reads. The Keys, Pwd and AuthUser
             // attributes are all taken from it.
-            clsStorage csg = new clsStorage(txtTag);
+            Storage csg = new Storage(txtTag);
             csg.SelectNodeBySet();
             return new clsNodeItem(csg.GetAttrValue(clsNodeItem.字段Keys),
                 csg.GetAttrValue(clsNodeItem.字段Pwd),
@@ -598,7 +598,7 @@ namespace quadaDex
             string txtTag = "";
             if (tn.Tag != null)
                 txtTag = tn.Tag.ToString();
-            clsStorage csg = new clsStorage(txtTag);
+            Storage csg = new Storage(txtTag);
             csg.SelectNodeBySet();
             csg.SetAttrValue(clsNodeItem.字段Keys, ni.Keys);
             csg.SetAttrValue(clsNodeItem.字段Pwd, ni.Pwd);
@@ -617,7 +617,7 @@ namespace quadaDex
             string txtTag = "";
             if (tn.Tag != null)
                 txtTag = tn.Tag.ToString();
-            clsStorage csg = new clsStorage(txtTag);
+            Storage csg = new Storage(txtTag);
             csg.SelectNodeBySet();
             csg.SetAttrValue(clsNodeItem.字段Keys, Keys);
             csg.SetAttrValue(clsNodeItem.字段Pwd, pwd);
@@ -633,7 +633,7 @@ namespace quadaDex
             string txtTag = "";
             if (tn.Tag != null)
                 txtTag = tn.Tag.ToString();
-            clsStorage csg = new clsStorage(txtTag);
+            Storage csg = new Storage(txtTag);
             csg.SelectNodeBySet();
             csg.SetAttrValue(clsNodeItem.字段Pwd, pwd);
             if (OnBeforeDataChange != null)
@@ -648,7 +648,7 @@ namespace quadaDex
             string txtTag = "";
             if (tn.Tag != null)
                 txtTag = tn.Tag.ToString();
-            clsStorage csg = new clsStorage(txtTag);
+            Storage csg = new Storage(txtTag);
             csg.SelectNodeBySet();
             csg.SetAttrValue(clsNodeItem.字段Keys, Keys);
             if (OnBeforeDataChange != null)
@@ -663,7 +663,7 @@ namespace quadaDex
             string txtTag = "";
             if (tn.Tag != null)
                 txtTag = tn.Tag.ToString();
-            clsStorage csg = new clsStorage(txtTag);
+            Storage csg = new Storage(txtTag);
             csg.SelectNodeBySet();
             csg.SetAttrValue(clsNodeItem.字段AuthUser, User);
             if (OnBeforeDataChange != null)

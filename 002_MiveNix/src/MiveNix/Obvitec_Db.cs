@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using talveVik;
 using quadaDex;
-using MyDb;
 using MiveNix;
 
 namespace MiveNix

@@ -1,11 +1,11 @@
-namespace ZenroVo
+namespace MiveNix
 {
     using System.Windows.Forms;
 
     /// <summary>
     /// Process-wide mutable settings; any code can change these fields at runtime.
     /// </summary>
-    public static class Soft_Config
+    public static class Soft_MemInfo
     {
         public static bool IsCanCloseForm = true;
         public static bool HideByCloseBtn = true;

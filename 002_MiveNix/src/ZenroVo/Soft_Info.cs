@@ -1,9 +1,9 @@
-namespace ZenroVo
+namespace MiveNix
 {
     /// <summary>
     /// Get-only auto properties, so ShowTray and DonateVisabled stay true for the process lifetime.
     /// </summary>
-    public static class Soft_Info
+    public static class Soft_ConstInfo
     {
         public static bool ShowTray
         {
@@ -29,5 +29,17 @@ namespace ZenroVo
         /// Static field, so other code may reassign this path at runtime.
         /// </summary>
         public static string UserDataFolder = "<app>\\UserDb";
+        /// <summary>
+        /// 系统数据文件夹
+        /// </summary>
+        public static string SysDataFolder = "<app>\\SysDb";
+        /// <summary>
+        /// 官方网站
+        /// </summary>
+        public static string WebSite { get; } = Soft_Url;
+        /// <summary>
+        /// 软件名称
+        /// </summary>
+        public static string SoftName { get; } = Soft_Title;
     }
 }
