@@ -186,6 +186,17 @@ public class Storage
         return SelectNode2("id", "set");
     }
 
+    //指定属性的值(double、decimal)
+    public int SetAttrValue(string strName, double strValue)
+    {
+        return SetAttrValue(strName, strValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
+    }
+
+    public int SetAttrValue(string strName, decimal strValue)
+    {
+        return SetAttrValue(strName, strValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
+    }
+
     //读取属性的值(int、double、bool)，没有或无效时为默认值
     public int GetAttrValue(string strNode, int defValue)
     {

@@ -61,6 +61,7 @@ namespace eltaTia.Mod {
                 _Property.Size = new SizeF(IxdeVo.Pixeltomm(this.Size.Width), IxdeVo.Pixeltomm(this.Size.Height));
                 _Property.Postion=new PointF(IxdeVo.Pixeltomm(this.Location.X), IxdeVo.Pixeltomm(this.Location.Y));                
                 _Property.FontSize = this.Font.Size;                
+                _Property.Name = this.Name;
                 return _Property;
             }
             set {
