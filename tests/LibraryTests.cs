@@ -237,5 +237,17 @@ namespace Tests
             Ui.Pump();
             Assert.Equal("提示", title);
         });
+        [Fact]
+        public void PrintPreview_PagesForwardAndBack_WithinTheTotal() => Ui.Run(() =>
+        {
+            var frm = new frmPrintPreview { _SmartPrint = new SmartPrint { curPageIndex = 2 }, TotalPageCount = 3 };
+            var preview = Ui.Get<PrintPreviewControl>(frm, "printPreviewControl1");
+            for (int i = 0; i < 3; i++) Ui.Call(frm, "BtnNext_Click", frm, EventArgs.Empty);
+            Assert.Equal(2, preview.StartPage);
+            Ui.Call(frm, "BtnPrev_Click", frm, EventArgs.Empty);
+            Assert.Equal(1, preview.StartPage);
+            Assert.Equal("打印预览(共3页,当前第2页)", frm.Text);
+            frm.Dispose();
+        });
     }
 }
