@@ -16,15 +16,6 @@ namespace Tests
 {
     public class RentaRelEditTests
     {
-        static DataSet Read(string sql)
-        {
-            IDbInterface db = new SQLiteDataProvider();
-            Assert.Equal(1, db.ConnDb(Obvitec_Db.SQLConnStr));
-            DataSet ds = db.ReadData(sql);
-            db.Free();
-            return ds;
-        }
-
         static int Exec(string sql)
         {
             IDbInterface db = new SQLiteDataProvider();
@@ -96,7 +87,7 @@ namespace Tests
             Ui.Answer(texts, true);
             Click(frm, "删除栏目ToolStripMenuItem");
             Assert.Equal(new[] { "默认栏目", "游戏" }, new[] { columns.Items[0].Text, columns.Items[1].Text });
-            DataSet ds = Read("select Name from Columns where parentId=0 order by sortindex");
+            DataSet ds = Ui.Read("select Name from Columns where parentId=0 order by sortindex");
             Assert.Equal("默认栏目", ds.GetRow(0)["Name"]);
             Assert.Equal("游戏", ds.GetRow(1)["Name"]);
 
@@ -129,7 +120,7 @@ namespace Tests
             Click(frm, "新增分类ToolStripMenuItem");
             Assert.Equal("游戏", types.Items[1].Text);
             int id = types.Items[1].Tag.ToInt();
-            Assert.Equal("Ctrl+Alt+G", Read("select Hotkey from Columns where id=" + id).GetFirstRowData()[0]);
+            Assert.Equal("Ctrl+Alt+G", Ui.Read("select Hotkey from Columns where id=" + id).GetFirstRowData()[0]);
             Assert.True(hotkey.GetHotId("type_" + id) > 100);
 
             types.Items[1].Selected = true;
@@ -206,7 +197,7 @@ namespace Tests
 
             Ui.OnDialog<FrmAddSoft>(f => fill(f, "记事本", "note_1", "Ctrl+Alt+N"));
             Click(frm, "新增软件ToolStripMenuItem");
-            DataRow dr = Read("select * from Softs").GetFirstRowData();
+            DataRow dr = Ui.Read("select * from Softs").GetFirstRowData();
             Assert.Equal("记事本", tiles.Items[0].Text);
             Assert.Equal("jishiben\r\njsb", dr["PinYin"]);
             Assert.Equal("note_1", dr["CmdId"]);
@@ -230,13 +221,13 @@ namespace Tests
             });
             Click(frm, "修改软件ToolStripMenuItem");
             Assert.Equal("写字板", tiles.Items[0].Text);
-            Assert.Equal("xiezibanxzb", Read("select PinYin from Softs").GetFirstRowData()[0].ToString().Replace("\r\n", ""));
+            Assert.Equal("xiezibanxzb", Ui.Read("select PinYin from Softs").GetFirstRowData()[0].ToString().Replace("\r\n", ""));
 
             tiles.Items[0].Selected = true;
             Ui.Answer(texts, true);
             Click(frm, "从列表删除该软件ToolStripMenuItem");
             Assert.Empty(tiles.Items);
-            Assert.False(Read("select * from Softs").HaveData());
+            Assert.False(Ui.Read("select * from Softs").HaveData());
             Assert.False(File.Exists(RyFiles.GetRealPath(iconPath)));
         });
 
@@ -307,7 +298,7 @@ namespace Tests
                 Ui.Call(f, "IconViewEx1_MouseDoubleClick", list, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
             });
             Click(frm, "新增内置功能ToolStripMenuItem");
-            DataRow dr = Read("select * from Softs").GetFirstRowData();
+            DataRow dr = Ui.Read("select * from Softs").GetFirstRowData();
             Assert.Equal(1, dr["SoftType"].ToInt());
             Assert.Equal("cmdid=EmptyRecycleBin", dr["RunPram"]);
             Assert.Equal(Obvitec_Db.SQLConnStr_SysDb, dr["Path"]);
@@ -352,30 +343,30 @@ namespace Tests
 
             Ui.Call(frm, "IconViewEx1_DragDrop", tiles, Drop(tiles, tiles.Items[0], tiles.Items[1]));
             Assert.Equal(new[] { "乙", "甲" }, new[] { tiles.Items[0].Text, tiles.Items[1].Text });
-            Assert.Equal("乙", Read("select Name from Softs order by sortindex").GetFirstRowData()[0]);
+            Assert.Equal("乙", Ui.Read("select Name from Softs order by sortindex").GetFirstRowData()[0]);
 
             int other = Exec("insert into Columns (Name,sortindex,parentId) values ('其它',2," + columns.Items[0].Tag + ")");
             Ui.Call(frm, "LoadTypeColumn", columns.Items[0].Tag.ToInt());
             types.Items[0].Selected = true;
             Ui.Call(frm, "TabList_Type_DragDrop", types, Drop(types, types.Items[1], tiles.Items[0]));
-            Assert.Equal(other, Read("select ColumnId from Softs where Name='乙'").GetFirstRowCellValue());
+            Assert.Equal(other, Ui.Read("select ColumnId from Softs where Name='乙'").GetFirstRowCellValue());
             Assert.Single(tiles.Items);
 
             Ui.Call(frm, "TabList_Type_DragDrop", types, Drop(types, types.Items[0], types.Items[1]));
             Assert.Equal("其它", types.Items[0].Text);
-            Assert.Equal(other, Read("select id from Columns where parentId=" + columns.Items[0].Tag + " order by sortindex").GetFirstRowCellValue());
+            Assert.Equal(other, Ui.Read("select id from Columns where parentId=" + columns.Items[0].Tag + " order by sortindex").GetFirstRowCellValue());
 
             int second = Exec("insert into Columns (Name,sortindex,parentId) values ('第二',2,0)");
             Exec("insert into Columns (Name,sortindex,parentId) values ('第二分类',1," + second + ")");
             Ui.Call(frm, "LoadColumn");
             Ui.Call(frm, "TabList_Column_DragDrop", columns, Drop(columns, columns.Items[0], columns.Items[1]));
             Assert.Equal("第二", columns.Items[0].Text);
-            Assert.Equal(second, Read("select id from Columns where parentId=0 order by sortindex").GetFirstRowCellValue());
+            Assert.Equal(second, Ui.Read("select id from Columns where parentId=0 order by sortindex").GetFirstRowCellValue());
 
             columns.Items[1].Selected = true;
             types.Items[0].Selected = true;
             Ui.Call(frm, "TabList_Column_DragDrop", columns, Drop(columns, columns.Items[0], tiles.Items[0]));
-            Assert.Equal(second + 1, Read("select ColumnId from Softs where Name='乙'").GetFirstRowCellValue());
+            Assert.Equal(second + 1, Ui.Read("select ColumnId from Softs where Name='乙'").GetFirstRowCellValue());
             Assert.Empty(tiles.Items);
         });
 

@@ -14,15 +14,6 @@ namespace Tests
 {
     public class RentaRelStartTests
     {
-        static DataSet Read(string connStr, string sql)
-        {
-            IDbInterface db = new SQLiteDataProvider();
-            Assert.Equal(1, db.ConnDb(connStr));
-            DataSet ds = db.ReadData(sql);
-            db.Free();
-            return ds;
-        }
-
         [Fact]
         public void Start_OnEmptyFolder_MakesDatabasesAndDefaultColumn_AfterAutorunPromptNo() => Ui.Run(() =>
         {
@@ -59,9 +50,9 @@ namespace Tests
             var texts = new List<string>();
             FrmRentaRel frm = Ui.StartMain(texts);
             Assert.Equal(2, Obvitec_Db.GetDbVer());
-            DataSet ds = Read(Obvitec_Db.SQLConnStr, "select id from Columns where parentId=1 and Name='默认分类'");
+            DataSet ds = Ui.Read("select id from Columns where parentId=1 and Name='默认分类'");
             int category = ds.GetFirstRowCellValue();
-            Assert.Equal(category, Read(Obvitec_Db.SQLConnStr, "select ColumnId from Softs").GetFirstRowCellValue());
+            Assert.Equal(category, Ui.Read("select ColumnId from Softs").GetFirstRowCellValue());
             Assert.Equal("记事本", Ui.Get<IconViewEx>(frm, "IconViewEx1").Items[0].Text);
             frm.Dispose();
 

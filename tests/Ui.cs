@@ -34,6 +34,18 @@ namespace Tests
             throw new MissingMethodException(name);
         }
 
+        /// <summary>
+        /// Reads the program's database (Obvitec_Db.SQLConnStr).
+        /// </summary>
+        public static System.Data.DataSet Read(string sql)
+        {
+            talveVik.IDbInterface db = new talveVik.SQLiteDataProvider();
+            Assert.Equal(1, db.ConnDb(Obvitec_Db.SQLConnStr));
+            System.Data.DataSet ds = db.ReadData(sql);
+            db.Free();
+            return ds;
+        }
+
         [ThreadStatic] static List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers;
         [ThreadStatic] static Timer timer;
 
