@@ -87,7 +87,10 @@ namespace Tests
             var texts = new List<string>();
             Soft_MemInfo.IsCanCloseForm = false;
             Ui.Answer(texts, true);
-            frm.Close();
+            // Nothing docked covers the caption's close box, so a click there reaches the form.
+            Point closeBox = new Point(frm.ClientSize.Width - 20, 10);
+            Assert.Null(frm.GetChildAtPoint(closeBox));
+            Ui.Call(frm, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, closeBox.X, closeBox.Y, 0));
             Ui.Pump();
             Assert.Equal("当前还有操作正在运行,请稍后关闭软件。", texts[0]);
             Assert.False(frm.IsDisposed);

@@ -33,6 +33,7 @@ namespace Tests
             Assert.Equal("默认栏目", columns.Items[0].Text);
             Assert.Equal("默认分类", types.Items[0].Text);
             Assert.True(Ui.Get<Label>(frm, "LblEmpty").Visible);
+            Assert.Equal(frm.CaptionHeight, Ui.Get<Panel>(frm, "PnlLeft").Top);
             frm.Dispose();
         });
 

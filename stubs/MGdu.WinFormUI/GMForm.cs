@@ -1,6 +1,6 @@
 // Stand-in for the outside form-skin library MGdu.WinFormUI (not available here): a borderless form that
-// keeps the skin properties, draws its caption text and a close box, and raises MdiBarCreated once an MDI
-// container is shown. No tab bar is drawn.
+// keeps the skin properties, draws its caption text and a close box, keeps docked controls out of the caption
+// and borders, and raises MdiBarCreated once an MDI container is shown. No tab bar is drawn.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -42,6 +42,20 @@ namespace MGdu.WinFormUI
             {
                 Padding m = XTheme.Mdi_BarMargin;
                 return new Rectangle(m.Left, m.Top, Math.Max(0, ClientSize.Width - m.Left - m.Right), XTheme.Mdi_TabHeight);
+            }
+        }
+
+        /// <summary>
+        /// Docked controls keep out of the caption and the borders.
+        /// </summary>
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                Rectangle r = base.DisplayRectangle;
+                if (FormBorderStyle != FormBorderStyle.None) { return r; }
+                return new Rectangle(r.X + BorderWidth, r.Y + CaptionHeight, Math.Max(0, r.Width - 2 * BorderWidth),
+                    Math.Max(0, r.Height - CaptionHeight - BorderWidth));
             }
         }
 
