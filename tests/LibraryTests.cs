@@ -77,9 +77,14 @@ namespace Tests
             Ui.Pump();
             Assert.Equal("常用", added.Text);
 
-            Ui.Get<ToolStripMenuItem>(tree, "menuGoPreGroup").PerformClick();
+            Func<string, ToolStripItem> menu = text =>
+            {
+                foreach (ToolStripItem item in tree.ContextMenuStrip.Items) if (item.Text.StartsWith(text)) return item;
+                return null;
+            };
+            menu("向上移一位").PerformClick();
             Assert.Equal("常用", tree.Nodes[0].Nodes[1].Text);
-            Ui.Get<ToolStripMenuItem>(tree, "menuGoNextGroup").PerformClick();
+            menu("向下移一位").PerformClick();
             Assert.Equal("常用", tree.Nodes[0].Nodes[2].Text);
 
             tree.OnBeforeDelGroup += (object s, ref bool c) => c = cancel;
@@ -247,6 +252,8 @@ namespace Tests
             Ui.Call(frm, "BtnPrev_Click", frm, EventArgs.Empty);
             Assert.Equal(1, preview.StartPage);
             Assert.Equal("打印预览(共3页,当前第2页)", frm.Text);
+            foreach (string button in new[] { "BtnPrint", "BtnPrev", "BtnNext" })
+                Assert.Equal(255, ((Bitmap)Ui.Get<ToolStripButton>(frm, button).Image).GetPixel(8, 8).A);
             frm.Dispose();
         });
     }

@@ -1026,13 +1026,13 @@ namespace quadaDex
             // 
             this.menuGoPreGroup.Name = "menuGoPreGroup";
             this.menuGoPreGroup.Size = new System.Drawing.Size(148, 22);
-            this.menuGoPreGroup.Text = "向下移一位(&C)";
+            this.menuGoPreGroup.Text = "向上移一位(&C)";
             // 
             // menuGoNextGroup
             // 
             this.menuGoNextGroup.Name = "menuGoNextGroup";
             this.menuGoNextGroup.Size = new System.Drawing.Size(148, 22);
-            this.menuGoNextGroup.Text = "向上移一位(&D)";
+            this.menuGoNextGroup.Text = "向下移一位(&D)";
             // 
             // ctlTreeView
             // 
