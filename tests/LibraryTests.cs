@@ -238,9 +238,43 @@ namespace Tests
 
             string title = null;
             Ui.OnDialog<Form>(f => { title = f.Text; f.DialogResult = DialogResult.OK; });
-            new SmartPrint(new PrintDocument()).ShowPreviewForm();
+            var noPrinter = new PrintDocument();
+            noPrinter.PrinterSettings.PrinterName = "";
+            new SmartPrint(noPrinter).ShowPreviewForm();
             Ui.Pump();
             Assert.Equal("提示", title);
+        });
+        static int PdfCount(string folder)
+        {
+            return Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Length : 0;
+        }
+
+        [Fact]
+        public void PrintPreview_PrintButton_PrintsToThePrinter_AndThePreviewStillPaints() => Ui.Run(() =>
+        {
+            PrintModEdit edit = NewEditor();
+            Ui.Get<NumericUpDown>(edit, "numWidth").Value = 210;
+            Ui.Get<NumericUpDown>(edit, "numHeight").Value = 297;
+            edit.AddControl("custom1", "标题", ClsProperty.En_Type.自定义, "", "");
+            var sp = new SmartPrint(edit.SaveControl(), new PrintDocument());
+            // cups-pdf (the printer PDF that .ci/run adds) writes each job to ~/PDF.
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            int before = PdfCount(pdfs), after = before;
+            Ui.OnDialog<frmPrintPreview>(frm =>
+            {
+                Ui.Get<ToolStripButton>(frm, "BtnPrint").PerformClick();
+                for (int i = 0; i < 300 && after == before; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    after = PdfCount(pdfs);
+                }
+                // A paint failure reaches Ui.Run through Application.ThreadException.
+                Ui.Get<PrintPreviewControl>(frm, "printPreviewControl1").Refresh();
+                frm.Close();
+            });
+            Ui.OnDialog<Form>(dialog => ((Button)dialog.AcceptButton).PerformClick(), f => !(f is frmPrintPreview));
+            sp.ShowPreviewForm();
+            Assert.True(after > before);
         });
         [Fact]
         public void PrintPreview_PagesForwardAndBack_WithinTheTotal() => Ui.Run(() =>

@@ -69,9 +69,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// When the next dialog of type T opens, runs act on it.
+        /// When the next dialog of type T (that which picks, if given) opens, runs act on it.
         /// </summary>
-        public static void OnDialog<T>(Action<T> act) where T : Form
+        public static void OnDialog<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
             if (timer == null)
             {
@@ -79,7 +79,7 @@ namespace Tests
                 timer = new Timer { Interval = 30 };
                 timer.Tick += Tick;
             }
-            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && f.Modal, f => act((T)f)));
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && f.Modal && (which == null || which((T)f)), f => act((T)f)));
             timer.Start();
         }
 

@@ -126,6 +126,8 @@ namespace EltaTia
                 }
 				// Print raises BeginPrint, which clears SmartPrint's cached tables so OnDataSet is
 				// called again for this job.
+				// Mono's preview leaves its own controller on the document: print with the standard one.
+				this.printPreviewControl1.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
 				this.printPreviewControl1.Document.Print();
 			}
 		}
