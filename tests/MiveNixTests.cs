@@ -81,6 +81,8 @@ namespace Tests
         {
             NewDataFolder();
             FrmStart frm = Start("q");
+            // A hidden start leaves the tray icon to bring the window back.
+            Assert.True(Ui.Get<NotifyIcon>(frm, "notifyIcon1").Visible);
             Ui.Get<ToolStripMenuItem>(frm, "显示主窗体ToolStripMenuItem").PerformClick();
             Assert.True(frm.Visible);
 

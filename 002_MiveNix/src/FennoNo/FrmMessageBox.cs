@@ -143,7 +143,9 @@ namespace FennoNo
             {
                 frm.StartPosition = FormStartPosition.CenterScreen;
             }
-            return frm.ShowDialog();
+            DialogResult result = frm.ShowDialog();
+            frm.Dispose();
+            return result;
         }
     }
 

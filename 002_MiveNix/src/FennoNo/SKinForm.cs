@@ -54,11 +54,11 @@ namespace FennoNo
                         parentHandle = ActiveHandle;
                     }
                     FormCollection mForms = Application.OpenForms;
-                    // Centres over the open form whose handle matches the window captured in
-                    // OnHandleCreated; with no match the position is left unchanged.
+                    // Centres over the open form whose handle matches the owner, or else the window
+                    // captured in OnHandleCreated; with no match the position is left unchanged.
                     for(int i = 0; i < mForms.Count; i++)
                     {
-                        if(mForms[i].Handle == ActiveHandle)
+                        if(mForms[i].Handle == parentHandle)
                         {
                             this.ShowInCenter(mForms[i]);
                             break;

@@ -37,8 +37,8 @@ namespace MiveNix
             notifyIcon1.Text = "星云管理系统";
             this.Text = "星云管理系统 V" + RySoft.VersionStr;
 
-            // The designer sets the tray icon visible; it is hidden here.
-            notifyIcon1.Visible = false;
+            // The tray icon shows as Soft_ConstInfo.ShowTray says; a hidden start is brought back from it.
+            notifyIcon1.Visible = Soft_ConstInfo.ShowTray;
 
             if (!Soft_ConstInfo.DonateVisabled)
             {
@@ -46,9 +46,8 @@ namespace MiveNix
             }
             if (Soft_ConstInfo.WebSite.Length == 0)
             {
-                // When no website is configured, the menu item's click runs OpenUrl with the empty
-                // value.
-                打开官网ToolStripMenuItem.PerformClick();
+                // With no website configured, the menu item that opens it is hidden.
+                打开官网ToolStripMenuItem.Visible = false;
             }
 
             this.notifyIcon1.Icon = this.Icon;
