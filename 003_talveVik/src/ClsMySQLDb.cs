@@ -121,6 +121,7 @@ namespace talveVik
 
         public string[] ExecuteSQL(string SQLText, MySqlParameter[] commandParameters)
         {
+            MySqlDataReader reader = null;
             try
             {
                 MySqlCommand cmd = SQL_cn.CreateCommand();
@@ -128,7 +129,7 @@ namespace talveVik
                 cmd.CommandText = SQLText;
                 if (commandParameters.Length > 0)
                     cmd.Parameters.AddRange(commandParameters);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 string[] result = null;
                 while (reader.Read())
                 {
@@ -143,6 +144,7 @@ namespace talveVik
             }
             catch (Exception exp)
             {
+                if (reader != null) reader.Close();
                 if (OnError != null) OnError(this, exp.Message, "errorconn");
                 return null;
             }
@@ -150,6 +152,7 @@ namespace talveVik
 
         public string[] ExecuteSQL(string SQLText, MySqlParameter[] commandParameters, string DefFristValue)
         {
+            MySqlDataReader reader = null;
             try
             {
                 MySqlCommand cmd = SQL_cn.CreateCommand();
@@ -157,7 +160,7 @@ namespace talveVik
                 cmd.CommandText = SQLText;
                 if (commandParameters.Length > 0)
                     cmd.Parameters.AddRange(commandParameters);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 string[] result = null;
                 while (reader.Read())
                 {
@@ -179,6 +182,7 @@ namespace talveVik
             }
             catch (Exception exp)
             {
+                if (reader != null) reader.Close();
                 string[] result = null;
                 result = new string[1];
                 result[0] = DefFristValue;
@@ -189,13 +193,14 @@ namespace talveVik
 
         public string[] ExecuteSQL(string SQLText)
         {
+            MySqlDataReader reader = null;
             try
             {
                 MySqlCommand cmd = SQL_cn.CreateCommand();
                 cmd.Parameters.Clear();
                 cmd.CommandText = SQLText;
 
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 string[] result = null;
                 while (reader.Read())
                 {
@@ -210,6 +215,7 @@ namespace talveVik
             }
             catch (Exception exp)
             {
+                if (reader != null) reader.Close();
                 if (OnError != null) OnError(this, exp.Message, "errorconn");
                 return null;
             }
@@ -217,12 +223,13 @@ namespace talveVik
 
         public string[] ExecuteSQL(string SQLText, string DefFristValue)
         {
+            MySqlDataReader reader = null;
             try
             {
                 MySqlCommand cmd = SQL_cn.CreateCommand();
                 cmd.Parameters.Clear();
                 cmd.CommandText = SQLText;
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 string[] result = null;
                 while (reader.Read())
                 {
@@ -243,6 +250,7 @@ namespace talveVik
             }
             catch (Exception exp)
             {
+                if (reader != null) reader.Close();
                 string[] result = null;
                 result = new string[1];
                 result[0] = DefFristValue;
@@ -273,6 +281,7 @@ namespace talveVik
 
         public bool IsExistValue(string TableName, string valueField, string value, int curId)
         {
+            MySqlDataReader reader = null;
             try
             {
                 MySqlCommand cmd = SQL_cn.CreateCommand();
@@ -281,7 +290,7 @@ namespace talveVik
                 cmd.Parameters.AddWithValue("@tvalue", DbType.String);
                 cmd.Parameters["@tvalue"].Value = value;
 
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 bool result = false;
                 while (reader.Read())
                 {
@@ -302,6 +311,7 @@ namespace talveVik
             }
             catch (Exception exp)
             {
+                if (reader != null) reader.Close();
                 if (OnError != null) OnError(this, exp.Message, "errorconn");
                 return false;
             }
@@ -309,6 +319,7 @@ namespace talveVik
 
         public int ExecuteReadResult(string SQLText, MySqlParameter[] commandParameters)
         {
+            MySqlDataReader reader = null;
             try
             {
                 MySqlCommand cmd = SQL_cn.CreateCommand();
@@ -316,7 +327,7 @@ namespace talveVik
                 cmd.CommandText = SQLText;
                 if (commandParameters.Length > 0)
                     cmd.Parameters.AddRange(commandParameters);
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 int result = 0;
                 while (reader.Read())
                 {
@@ -330,6 +341,7 @@ namespace talveVik
             }
             catch (Exception exp)
             {
+                if (reader != null) reader.Close();
                 if (OnError != null) OnError(this, exp.Message, "errorconn");
                 return -1;
             }
@@ -337,12 +349,13 @@ namespace talveVik
 
         public int ExecuteReadResult(string SQLText)
         {
+            MySqlDataReader reader = null;
             try
             {
                 MySqlCommand cmd = SQL_cn.CreateCommand();
                 cmd.Parameters.Clear();
                 cmd.CommandText = SQLText;
-                MySqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 int result = 0;
                 while (reader.Read())
                 {
@@ -355,6 +368,7 @@ namespace talveVik
             }
             catch (Exception exp)
             {
+                if (reader != null) reader.Close();
                 if (OnError != null) OnError(this, exp.Message, "errorconn");
                 return -1;
             }
