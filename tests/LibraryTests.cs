@@ -276,6 +276,47 @@ namespace Tests
             sp.ShowPreviewForm();
             Assert.True(after > before);
         });
+
+        static void CheckControls(Control c, Action<Control> act)
+        {
+            act(c);
+            foreach (Control child in c.Controls) CheckControls(child, act);
+        }
+
+        [Fact]
+        public void PrintPreview_PrintsTheChosenPages_AndKeepsItsPageCount() => Ui.Run(() =>
+        {
+            PrintModEdit edit = NewEditor();
+            Ui.Get<NumericUpDown>(edit, "numWidth").Value = 210;
+            Ui.Get<NumericUpDown>(edit, "numHeight").Value = 297;
+            edit.AddControl("custom1", "姓名", ClsProperty.En_Type.数据字段, "", "Name", "people").Property.PageCount = 1;
+            var doc = new PrintDocument();
+            SmartPrint sp = null;
+            var printed = new List<int>();
+            doc.PrintPage += (s, e) => { if (!sp.IsPreview) printed.Add(sp.curPageIndex); };
+            sp = new SmartPrint(edit.SaveControl(), doc);
+            sp.OnDataSet += (string source, out DataTable dt) => { dt = new DataTable(); dt.Columns.Add("Name"); for (int i = 0; i < 3; i++) dt.Rows.Add("人" + i); };
+            string title = null;
+            Ui.OnDialog<frmPrintPreview>(frm =>
+            {
+                Ui.Get<ToolStripButton>(frm, "BtnPrint").PerformClick();
+                Ui.Get<ToolStripButton>(frm, "BtnNext").PerformClick();
+                title = frm.Text;
+                frm.Close();
+            });
+            // Pages 1 to 1 of the print dialog: the first page alone.
+            Ui.OnDialog<Form>(dialog =>
+            {
+                var boxes = new List<TextBox>();
+                CheckControls(dialog, c => { if (c is RadioButton && c.Text == "Pa&ges") ((RadioButton)c).Checked = true; if (c.GetType() == typeof(TextBox)) boxes.Add((TextBox)c); });
+                boxes[0].Text = "1";
+                boxes[1].Text = "1";
+                ((Button)dialog.AcceptButton).PerformClick();
+            }, f => !(f is frmPrintPreview));
+            sp.ShowPreviewForm();
+            Assert.Equal(new[] { 0 }, printed.ToArray());
+            Assert.Equal("打印预览(共3页,当前第2页)", title);
+        });
         [Fact]
         public void PrintPreview_PagesForwardAndBack_WithinTheTotal() => Ui.Run(() =>
         {

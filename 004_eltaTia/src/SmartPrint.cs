@@ -141,8 +141,8 @@ namespace EltaTia
         public int MaxPage
         {
             get { return _MaxPage; }
-            // Negative values become -1. Both -1 and 0 mean no limit, because paging only checks
-            // MaxPage > 0.
+            // Negative values become -1, which means no limit, because paging only checks
+            // MaxPage >= 0.
             set { if (value < 0) _MaxPage = -1; else _MaxPage = value; }
         }
 
@@ -243,13 +243,14 @@ namespace EltaTia
                         Bitmap bitmap = (Bitmap)img;
                         e.Graphics.DrawImage(bitmap, 0F, 0f, (float)width, (float)height);
                     }
+                    img.Dispose();
                 }
 
 
                 for (int i = 0; i < XNList.Count; i++)
                 {
                     s_print_xml.SelectNode3(XNList[i]);
-                    Font font = new Font(this.FontName, s_print_xml.GetAttrValueByInt("FontSize", 10), System.Drawing.FontStyle.Regular);
+                    Font font = new Font(this.FontName, (float)s_print_xml.GetAttrValue("FontSize", 10d), System.Drawing.FontStyle.Regular);
                     bool multiline = s_print_xml.GetAttrValueByBool("Multiline", false);
                     SizeF size = new SizeF((float)s_print_xml.GetAttrValue("Width", 100.00), (float)s_print_xml.GetAttrValue("Height", 21.00));
                     // The margin offsets are added in template millimetres, before any inch
@@ -317,6 +318,7 @@ namespace EltaTia
                                 if (!ds.Columns.Contains(s_print_xml.GetAttrValue("value")))
                                 {
                                     hit.ReadEnd = true;
+                                    font.Dispose();
                                     continue;
                                 }
                                 int perPageCount = s_print_xml.GetAttrValue("PageCount", 0);
@@ -385,6 +387,7 @@ namespace EltaTia
                                 else//打印出来为不显示
                                 {
                                     // Skipping here also skips the position advance below.
+                                    StrF.Dispose();
                                     continue;
                                 }
                             }
@@ -436,6 +439,7 @@ namespace EltaTia
                                     e.Graphics.DrawString(drawstring, font, br, point, StrF);
                                 }
                             }
+                            StrF.Dispose();
 
 
 
@@ -448,7 +452,7 @@ namespace EltaTia
 
                     }
                     #endregion
-
+                    font.Dispose();
                 }
             }
             catch { }
@@ -467,9 +471,9 @@ namespace EltaTia
                 e.HasMorePages = false;
             else
             {
-                if (this.MaxPage > 0)
+                if (this.MaxPage >= 0)
                 {
-                    // A positive MaxPage stops the job after the page with that index, even if
+                    // A MaxPage of 0 or more stops the job after the page with that index, even if
                     // data remains.
                     if (this.curPageIndex >= MaxPage)
                     {

@@ -88,7 +88,8 @@ namespace EltaTia
         {
             // SmartPrint only advances curPageIndex when another page follows, so after a run it
             // holds the last page's zero-based index. For example, three pages leave it at 2, so
-            // the count is 3.
+            // the count is 3. A print job (IsPreview false) ends here too and is not counted.
+            if (!_SmartPrint.IsPreview) return;
             TotalPageCount = _SmartPrint.curPageIndex + 1;
             this.Text = "打印预览(共" + (_SmartPrint.curPageIndex + 1).ToString() + "页," +
                        "当前第" + (this.printPreviewControl1.StartPage + 1).ToString() + "页)";
@@ -112,16 +113,16 @@ namespace EltaTia
                 _SmartPrint.IsPreview = false;
                 if (printDialog1.PrinterSettings.PrintRange == System.Drawing.Printing.PrintRange.SomePages)
                 {
-                    // The dialog's From and To values are passed straight through as the start
-                    // page index and the last page index.
-                    _SmartPrint.curPageIndex = printDialog1.PrinterSettings.FromPage;
-                    _SmartPrint.MaxPage = printDialog1.PrinterSettings.ToPage;
+                    // The dialog counts pages from 1; the start page index and the last page index
+                    // count from 0.
+                    _SmartPrint.curPageIndex = printDialog1.PrinterSettings.FromPage - 1;
+                    _SmartPrint.MaxPage = printDialog1.PrinterSettings.ToPage - 1;
                 }
                 else
                 {
                     _SmartPrint.curPageIndex = 0;
-                    // -1 means no upper limit. SmartPrint only stops early when MaxPage is greater
-                    // than 0.
+                    // -1 means no upper limit. SmartPrint only stops early when MaxPage is 0 or
+                    // more.
                     _SmartPrint.MaxPage = -1;
                 }
 				// Print raises BeginPrint, which clears SmartPrint's cached tables so OnDataSet is
@@ -156,7 +157,7 @@ namespace EltaTia
             {
                 this.printPreviewControl1.StartPage-=1;
             }
-            this.Text = "打印预览(共" + (_SmartPrint.curPageIndex + 1).ToString() + "页," +
+            this.Text = "打印预览(共" + TotalPageCount.ToString() + "页," +
                       "当前第" + (this.printPreviewControl1.StartPage + 1).ToString() + "页)";
         }
 
@@ -173,7 +174,7 @@ namespace EltaTia
             {
                 this.printPreviewControl1.StartPage+= 1;
             }
-            this.Text = "打印预览(共" + (_SmartPrint.curPageIndex + 1).ToString() + "页," +
+            this.Text = "打印预览(共" + TotalPageCount.ToString() + "页," +
                         "当前第" + (this.printPreviewControl1.StartPage + 1).ToString() + "页)";
             
         }

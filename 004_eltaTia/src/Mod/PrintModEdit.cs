@@ -250,7 +250,7 @@ namespace EltaTia.Mod
         /// <param name="path"></param>
         public void SaveToFile(string path)
         {
-            if (!Directory.Exists(Path.GetDirectoryName(path))) Directory.CreateDirectory(Path.GetDirectoryName(path));
+            if (Path.GetDirectoryName(path) != "" && !Directory.Exists(Path.GetDirectoryName(path))) Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, SaveControl(), System.Text.Encoding.UTF8);
         }
         /// <summary>
@@ -273,7 +273,7 @@ namespace EltaTia.Mod
             {
                 itemxml.SelectNode3(fontnode);
                 myLabel mylabel = new myLabel();
-                mylabel.Font = new System.Drawing.Font("黑体", itemxml.GetAttrValueByInt("FontSize", 10), System.Drawing.FontStyle.Regular);
+                mylabel.Font = new System.Drawing.Font("黑体", (float)itemxml.GetAttrValue("FontSize", 10d), System.Drawing.FontStyle.Regular);
                 mylabel.Size = new System.Drawing.Size(IxdeVo.MMtopixel(itemxml.GetAttrValue("Width", 50d)), IxdeVo.MMtopixel(itemxml.GetAttrValue("Height", 10d)));//新建控件初始大小
                 mylabel.Property.Multiline = itemxml.GetAttrValueByBool("Multiline", false);
                 // A stored size of zero would make an unclickable box, so a visible minimum is
@@ -368,6 +368,8 @@ namespace EltaTia.Mod
         {
             // 载入图片
             string picpath = IxdeVo.GetTruePath(txtPicPath.Text);
+            // The previous picture is released once replaced, so its file is not kept open.
+            Image oldImg = picPreview.Image;
             if (File.Exists(picpath))
             {
                 Image img = Image.FromFile(picpath);
@@ -387,6 +389,7 @@ namespace EltaTia.Mod
                 ResetLocationControl();
             }
             else picPreview.Image = null;
+            if (oldImg != null) oldImg.Dispose();
         }
 
 

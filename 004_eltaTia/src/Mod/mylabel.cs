@@ -116,6 +116,7 @@ namespace eltaTia.Mod {
                     e.Graphics.DrawString(Property.Title, this.Font, Brushes.Black, new PointF(0, 0));
                 }
             }
+            sf.Dispose();
         }
 
         private void myLabel_Resize(object sender, EventArgs e) {
