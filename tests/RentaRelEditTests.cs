@@ -212,6 +212,27 @@ namespace Tests
             Click(frm, "新增软件ToolStripMenuItem");
             Assert.Equal("当前命令ID已经存在,请更换命令ID。", texts[texts.Count - 1]);
 
+            // An edit with another icon that is refused, or can't reach the database, keeps the old icon.
+            Exec("insert into Softs (Name,CmdId,ColumnId) values ('其它','other',-1)");
+            string noDb = Path.Combine(Path.GetTempFileName(), "x.dat|");
+            var result = DialogResult.OK;
+            tiles.Items[0].Selected = true;
+            Ui.OnDialog<FrmAddSoft>(f =>
+            {
+                Ui.Answer(texts, true);
+                fill(f, "记事本", "other", "");
+                Ui.Pump();
+                f.SQLConnStr = noDb;
+                Ui.Get<ButtonEx>(f, "BtnOK").PerformClick();
+                result = f.DialogResult;
+                f.Close();
+            });
+            Click(frm, "修改软件ToolStripMenuItem");
+            Assert.Equal("当前命令ID已经存在,请更换命令ID。", texts[texts.Count - 1]);
+            Assert.Equal(DialogResult.None, result);
+            Assert.True(File.Exists(RyFiles.GetRealPath(iconPath)));
+            Exec("delete from Softs where CmdId='other'");
+
             tiles.Items[0].Selected = true;
             Ui.OnDialog<FrmAddSoft>(f =>
             {

@@ -18,9 +18,12 @@ namespace Tests
         public void Start_OnEmptyFolder_MakesDatabasesAndDefaultColumn_AfterAutorunPromptNo() => Ui.Run(() =>
         {
             string folder = Ui.NewDataFolder();
+            // A connection string from before the data folder was set is replaced on load.
+            Obvitec_Db.SQLConnStr = Path.Combine(folder, "old") + "\\Softs.dat|";
             var texts = new List<string>();
             FrmRentaRel frm = Ui.StartMain(texts);
 
+            Assert.False(Directory.Exists(Path.Combine(folder, "old")));
             Assert.True(File.Exists(Path.Combine(folder, "Softs.dat")));
             Assert.True(File.Exists(Path.Combine(folder, "logs.dat")));
             Assert.True(File.Exists(RyFiles.GetRealPath(Obvitec_Db.SQLConnStr_SysDb.TrimEnd('|'))));

@@ -137,18 +137,6 @@ namespace RentaRel
                     }
                 }
 
-                //判断图标是否修改。如果修改 则将原来的图片删除。
-                if (IconPath!=orgion_IconPath)
-                {
-                    // Only an old icon under "<app>\UserDb\SoftLogos" is deleted; an icon outside
-                    // that folder is left on disk. This runs before the command ID and hotkey
-                    // checks, so a save rejected by them has already removed the old file.
-                    if (orgion_IconPath.Length > 0 && orgion_IconPath.StartsWith("<app>\\UserDb\\SoftLogos",StringComparison.OrdinalIgnoreCase))
-                    {
-                        quadaDex.RyFiles.DeleteFile(RyFiles.GetRealPath(orgion_IconPath));
-                    }
-                }
-
                 var dcom = new DataProvider();
                 var dcon = Prams.Obvitec_Db.CreateDataProvider(Prams.Obvitec_Db.dataType);
 
@@ -164,6 +152,7 @@ namespace RentaRel
                         {
                             Prams.Msg.ShowMsg("当前命令ID已经存在,请更换命令ID。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             ds_cmdid.Dispose();
+                            dcon.Free();
                             return;
                         }
                         ds_cmdid.Dispose();
@@ -182,6 +171,7 @@ namespace RentaRel
                             Prams.Msg.ShowMsg("当前热键已经存在,请更换热键。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             ds_hot.Dispose();
                             ds_hot2.Dispose();
+                            dcon.Free();
                             return;
                         }
                         else
@@ -191,6 +181,7 @@ namespace RentaRel
                                 Prams.Msg.ShowMsg("当前热键已经存在,请更换热键。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 ds_hot.Dispose();
                                 ds_hot2.Dispose();
+                                dcon.Free();
                                 return;
                             }
                         }
@@ -242,10 +233,21 @@ namespace RentaRel
                         dcon.ExecuteNonQuery(info.GetUpdateSQL() + " where id=" + SelectId.ToString(), info);
                         Op_Id = SelectId;
                     }
+                    //判断图标是否修改。如果修改 则将原来的图片删除。
+                    if (IconPath!=orgion_IconPath)
+                    {
+                        // Only an old icon under "<app>\UserDb\SoftLogos" is deleted; an icon outside
+                        // that folder is left on disk. This runs once the row is saved, so a save
+                        // that is refused or can't connect keeps the old file.
+                        if (orgion_IconPath.Length > 0 && orgion_IconPath.StartsWith("<app>\\UserDb\\SoftLogos",StringComparison.OrdinalIgnoreCase))
+                        {
+                            quadaDex.RyFiles.DeleteFile(RyFiles.GetRealPath(orgion_IconPath));
+                        }
+                    }
+                    DialogResult = DialogResult.OK;
                 }
 
                 dcon.Free();
-                DialogResult = DialogResult.OK;
             }
         }
 

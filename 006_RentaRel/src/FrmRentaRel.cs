@@ -402,10 +402,11 @@ namespace RentaRel
             LblEmpty.Left = (panelEx1.Width - LblEmpty.Width) / 2;
             Soft_Info.UserDataFolder = RyFiles.GetRealPath(Soft_Info.UserDataFolder);
             // Connection strings are set here, after UserDataFolder is resolved. The SQLConnStr
-            // field was copied from Obvitec_Db when the form was constructed, before this
-            // assignment.
+            // field was copied from Obvitec_Db when the form was constructed, so it takes the new
+            // value too.
             Obvitec_Db.SQLConnStr = Soft_Info.UserDataFolder + "\\Softs.dat|";
             Obvitec_Db.SQLConnStr_Logs = Soft_Info.UserDataFolder + "\\logs.dat|";
+            SQLConnStr = Obvitec_Db.SQLConnStr;
             Obvitec_Db.CreateTable();
 
             // Version 2 is the current schema. Version 1 is migrated in place, and any other value
@@ -1627,6 +1628,7 @@ namespace RentaRel
                     // The drop is ignored when the column has no categories.
                     if (ColumnId <= 0)
                     {
+                        db.Free();
                         return;
                     }
 

@@ -92,7 +92,7 @@ namespace RentaRel.Prams
             {
                 if ( !File.Exists(targetPath ) && !Directory.Exists(targetPath))
                 {
-                    targetPath = targetPath.Replace( @"C:\Program Files (x86)\", @"C:\Program Files\");
+                    targetPath = System.Text.RegularExpressions.Regex.Replace(targetPath, @"^C:\\Program Files \(x86\)\\", @"C:\Program Files\", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 }
             }
             var sd = new ShortcutDescription

@@ -86,7 +86,9 @@ namespace RentaRel.Prams
             {
                 frm.StartPosition = FormStartPosition.CenterScreen;
             }
-            return frm.ShowDialog();
+            DialogResult result = frm.ShowDialog();
+            frm.Dispose();
+            return result;
         }
         #endregion
     }

@@ -68,7 +68,7 @@ namespace RentaRel.Prams
                     // res ends up as the row count of whichever statement ran last.
                     res = db.ExecuteNonQuery(rsql.GetInsertSQL(), rsql);
                 }
-
+                db.Free();
             }
             else
             {

@@ -152,6 +152,7 @@ namespace RentaRel.Prams
                 proc.Arguments = parameters;
                 proc.ErrorDialog = true;
                 Process myProc = System.Diagnostics.Process.Start(proc);
+                if (myProc != null) myProc.Dispose();
                 // Success returns 37, a value above 32, matching the ShellExecute convention of
                 // treating such results as success.
                 return (37);
