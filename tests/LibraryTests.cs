@@ -131,6 +131,9 @@ namespace Tests
 
             tree.SelectedNode = docs;
             Assert.Equal(";b;c;a;", tree.GetKey());
+            // A key that is part of another key is a key of its own.
+            tree.SetNodeItemForKeys(docs, "ab;c");
+            Assert.Equal(";ab;c;a;b;", tree.GetKey());
             Assert.Equal(";a;b", tree.GetNoSame("a;b;a;;"));
             Assert.Equal(";a;b;", ctlTreeView.FormatKeysInfo("a;;b"));
             Assert.Equal("", ctlTreeView.FormatKeysInfo(";"));

@@ -882,7 +882,7 @@ namespace quadaDex
             {
                 if (ss[s] != "")
                 {
-                    if ((";" + ssReturn + ";").IndexOf(ss[s]) < 0)
+                    if ((";" + ssReturn + ";").IndexOf(";" + ss[s] + ";") < 0)
                         ssReturn = ssReturn + ";" + ss[s];
                 }
             }
