@@ -38,14 +38,15 @@ namespace RentaRelBox
         private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
             var name = new AssemblyName(args.Name);
-            // The host's root folder is searched first, then its Bin\dlls folder.
+            // The host's root folder is searched first, then its Bin\dlls folder; a library in neither
+            // is left unresolved.
             var file = ProcessPath + @"\" + name.Name + ".dll";
             if (File.Exists(file))
                 return Assembly.LoadFrom(file);
             file = ProcessPath + @"\Bin\dlls\" + name.Name + ".dll";
             if (File.Exists(file))
                 return Assembly.LoadFrom(file);
-            return args.RequestingAssembly;
+            return null;
         }
 
 
