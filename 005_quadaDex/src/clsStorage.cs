@@ -260,9 +260,9 @@ public class Storage
     {
         try
         {
-            // Written in the current culture's format, which GetAttrValueByDate reads back with
-            // the same culture.
-            element.SetAttribute(strName, strValue.ToString());
+            // Written in the sortable ISO format, which GetAttrValueByDate reads back in any
+            // culture.
+            element.SetAttribute(strName, strValue.ToString("s"));
             return 1;
         }
         catch
@@ -423,10 +423,11 @@ public class Storage
         try
         {
             XmlNode root = xmlDoc.SelectSingleNode("root");//查找<Root>
-            this.xmlNode = (XmlNode)xmlDoc.CreateElement("list");//创建一个<list>节点
+            XmlNode newNode = (XmlNode)xmlDoc.CreateElement("list");//创建一个<list>节点
             // A null xn makes InsertBefore append at the end; an xn that is not a child of root
-            // throws and returns 0.
-            root.InsertBefore(xmlNode, xn);//把<list>节点插入到xn节点之前
+            // throws and returns 0, and the current entry is kept.
+            root.InsertBefore(newNode, xn);//把<list>节点插入到xn节点之前
+            this.xmlNode = newNode;
             this.element = (XmlElement)xmlNode;//根据xn节点创建XmlElement
             element.SetAttribute(strName, strValue);//设置属性值
             return 1;
