@@ -29,13 +29,11 @@ namespace RentaRelBox
                 //声明一个配置ini对象
                 //向Data中Win.dat存的已运行主窗口hwnd发送一个还原消息
                 Ini cfg = new Ini(Soft_Info.UserDataFolder + "\\Win.dat");
-                {
-                    // If no hwnd is stored, 0 is sent as the handle.
-                    Win32.SendMessage((IntPtr)cfg.ReadIni("RentaRel", "hwnd", 0), 17189, 100, 100);
-                    return;
-                }
+                // If no hwnd is stored, 0 is sent as the handle.
+                Win32.SendMessage((IntPtr)cfg.ReadIni("RentaRel", "hwnd", 0), 17189, 100, 100);
+                return;
             }
-			System.Windows.Forms.Application.Run(new FrmRentaRel(args));
+            Application.Run(new FrmRentaRel(args));
         }
 
 

@@ -26,7 +26,7 @@ namespace RentaRelBox
                 ProcessPath = Application.StartupPath.Substring(0, Application.StartupPath.Length - dll_dir.Length);
                 // The handler is attached before Soft_Info is touched, so its library can already
                 // be found in the host's folders.
-                System.AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
+                AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
                 Soft_Info.UserDataFolder = ProcessPath + @"\UserDb\RentaRel";
             }
 

@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-using galreNo;
 namespace RentaRel.Config
 {
     /// <summary>
