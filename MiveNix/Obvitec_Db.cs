@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using talveVik;
 using quadaDex;
-using MiveNix;
 
 namespace MiveNix
 {
@@ -20,8 +19,7 @@ namespace MiveNix
             switch(dataProviderType)
             {
                 case DataProvider.DataProviderType.SQLite:
-                    IDbInterface datapRovider = new SQLiteDataProvider();
-                    return datapRovider;
+                    return new SQLiteDataProvider();
                 default:
                     return null;
             }
@@ -39,8 +37,8 @@ namespace MiveNix
             if(dbi.ConnDb(ConnStr)==1)
             {
                 RyQuickSQL rsql = new RyQuickSQL("test1");
-                rsql.AddField("addTime", System.DateTime.Now);
-                rsql.AddField("editTime", System.DateTime.Now);
+                rsql.AddField("addTime", DateTime.Now);
+                rsql.AddField("editTime", DateTime.Now);
                 dbi.CreateDb(rsql);
                 //Setting
                 rsql.Clear();
@@ -72,7 +70,7 @@ namespace MiveNix
             IDbInterface dbi = CreateDataProvider(dataType);
             if(dbi.ConnDb(SQLConnStr) == 1)
             {
-                var rsql = new talveVik.RyQuickSQL("Setting");
+                var rsql = new RyQuickSQL("Setting");
                 rsql.AddField("name", name);
                 rsql.AddField("info", info);
 

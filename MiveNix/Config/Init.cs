@@ -1,5 +1,4 @@
 using quadaDex;
-using galreNo;
 using System;
 using System.Threading;
 using System.Windows.Forms;

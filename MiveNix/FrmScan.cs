@@ -74,7 +74,7 @@ namespace MiveNix
         private void FrmStart_Shown(object sender, EventArgs e)
         {
             //通知其他程序不要重复启动
-            quadaDex.Ini ini = new quadaDex.Ini(Soft_ConstInfo.UserDataFolder + "\\Win.dat");
+            Ini ini = new Ini(Soft_ConstInfo.UserDataFolder + "\\Win.dat");
             // Stores this window's handle so a later launch can find it and send GET_COPYDATA_OPEN
             // instead of opening a second window.
             ini.WriteIni("Money_Op", "hwnd", this.Handle.ToInt32());

@@ -141,7 +141,7 @@ namespace MiveNix
             if (prog_args.Length >= 1)
             {
                 // A first argument of "q" starts the program hidden, leaving only the tray icon.
-                if ((prog_args[0] == "q" ? true : false)) this.Hide();
+                if (prog_args[0] == "q") this.Hide();
             }
         }
 
@@ -181,12 +181,12 @@ namespace MiveNix
 
                                     // The window is raised both before and after the show and
                                     // focus calls, so it ends on top whatever those calls change.
-                                    quadaDex.RyForm.BringToTop(this.Handle);
+                                    RyForm.BringToTop(this.Handle);
                                     this.显示主窗体ToolStripMenuItem.PerformClick();
                                     this.BringToFront();
                                     this.Select();
                                     this.Focus();
-                                    quadaDex.RyForm.BringToTop(this.Handle);
+                                    RyForm.BringToTop(this.Handle);
                                     break;
 
                                 default:
@@ -216,7 +216,7 @@ namespace MiveNix
             }
             else
             {
-                FennoNo.Msg.ShowMsg("#softname# #ver#".Replace("#softname#", Soft_ConstInfo.SoftName + "").Replace("#ver#", "V" + RySoft.VersionStr), "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                FennoNo.Msg.ShowMsg(Soft_ConstInfo.AboutText.Replace("#softname#", Soft_ConstInfo.SoftName).Replace("#ver#", "V" + RySoft.VersionStr), "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
