@@ -3,13 +3,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MySql.Data.MySqlClient;
-using DrareFen = talveVik.RyQuickSQL;
 
 namespace talveVik
 {
     public class MySqlDataProvider : IDbInterface
     {
-        readonly talveVik.ClsMySQLDb myDb = new talveVik.ClsMySQLDb();
+        readonly ClsMySQLDb myDb = new ClsMySQLDb();
         MySqlTransaction tr;
         private List<SQLIitem> list_param = new List<SQLIitem>();
         public int ConnDb(string sql)
@@ -65,7 +64,7 @@ namespace talveVik
             return param;
         }
 
-        public object[] GetParameter(DrareFen mySQL)
+        public object[] GetParameter(RyQuickSQL mySQL)
         {
             var param = new MySqlParameter[mySQL.List.Count + mySQL.List_param.Count];
             for (int i = 0; i < mySQL.List.Count; i++)
@@ -140,7 +139,7 @@ namespace talveVik
             cmd.Dispose();
             return ds;
         }
-        public DataSet ReadData(string sql, DrareFen mySQL)
+        public DataSet ReadData(string sql, RyQuickSQL mySQL)
         {
             return ReadData(sql, GetParameter(mySQL));
         }
@@ -166,7 +165,7 @@ namespace talveVik
             return rev;
         }
 
-        public int ExecuteNonQuery(DrareFen mySQL, string wheresql, bool IsAdd)
+        public int ExecuteNonQuery(RyQuickSQL mySQL, string wheresql, bool IsAdd)
         {
             if (IsAdd)
             {
@@ -179,16 +178,16 @@ namespace talveVik
             }
         }
 
-        public int Insert(DrareFen mySQL)
+        public int Insert(RyQuickSQL mySQL)
         {
             return ExecuteNonQuery(mySQL.GetInsertSQL(), mySQL);
         }
-        public int Update(DrareFen mySQL, string wheresql)
+        public int Update(RyQuickSQL mySQL, string wheresql)
         {
             if (wheresql.Length == 0) return -1;
             return ExecuteNonQuery(mySQL.GetUpdateSQL() + " where " + wheresql, mySQL);
         }
-        public int ExecuteNonQuery(string sql, DrareFen mySQL)
+        public int ExecuteNonQuery(string sql, RyQuickSQL mySQL)
         {
             return ExecuteNonQuery(sql, GetParameter(mySQL));
         }
@@ -202,7 +201,7 @@ namespace talveVik
             return ExecuteNonQuery("delete from " + tableName + " where id=@id", new object[] { new MySqlParameter("@id", id) });
         }
 
-        public int CreateDb(DrareFen mySQL)
+        public int CreateDb(RyQuickSQL mySQL)
         {
             string sql = "CREATE TABLE " + mySQL.TableName + " (`ID` INTEGER PRIMARY KEY AUTO_INCREMENT,";
             for (int i = 0; i < mySQL.List.Count; i++)
