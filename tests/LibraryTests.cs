@@ -7,8 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using eltaTia;
 using eltaTia.Mod;
-using EltaTia;
-using EltaTia.Mod;
 using quadaDex;
 using Xunit;
 
@@ -176,7 +174,7 @@ namespace Tests
             Assert.Equal("新标题", text.Property.Title);
 
             text.Location = new Point(50, 60);
-            Assert.Equal(IxdeVo.Pixeltomm(50), text.Property.Postion.X);
+            Assert.Equal(PrintHelper.Pixeltomm(50), text.Property.Postion.X);
 
             Ui.Call(edit, "Ct_KeyDown", date, new KeyEventArgs(Keys.Delete));
             Assert.True(edit.IsDataChanged);

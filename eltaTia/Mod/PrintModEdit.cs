@@ -7,9 +7,8 @@ using System.Xml.XPath;
 using System.Xml;
 using quadaDex;
 using System.IO;
-using eltaTia.Mod;
 
-namespace EltaTia.Mod
+namespace eltaTia.Mod
 {
     public partial class PrintModEdit : UserControl
     {
@@ -28,7 +27,7 @@ namespace EltaTia.Mod
         /// 添加控件到设计框
         /// </summary>
         /// <param name="name">控件名称</param>
-        public myLabel AddControl(string name, eltaTia.ClsProperty.En_Type _type)
+        public myLabel AddControl(string name, ClsProperty.En_Type _type)
         {
             // Names must be unique among the preview's children. A duplicate is reported and null
             // is returned, so callers must handle a null result.
@@ -39,7 +38,7 @@ namespace EltaTia.Mod
             }
             // The title defaults to the enum member's name, so a data-field box is first captioned
             // with the type name until the user edits it.
-            return AddControl(name, System.Enum.GetName(typeof(eltaTia.ClsProperty.En_Type), _type), _type, "", "");
+            return AddControl(name, Enum.GetName(typeof(ClsProperty.En_Type), _type), _type, "", "");
         }
         /// <summary>
         /// 添加控件
@@ -49,12 +48,12 @@ namespace EltaTia.Mod
         /// <param name="sType">类型</param>
         /// <param name="format">自定义格式</param>
         /// <param name="value">自定义值</param>
-        public myLabel AddControl(string name, string title, eltaTia.ClsProperty.En_Type sType, string format, string value)
+        public myLabel AddControl(string name, string title, ClsProperty.En_Type sType, string format, string value)
         {
             return AddControl(name, title, sType, format, value, "");
         }
 
-        public myLabel AddControl(string name, string title, eltaTia.ClsProperty.En_Type sType, string format, string value, string DataSource)
+        public myLabel AddControl(string name, string title, ClsProperty.En_Type sType, string format, string value, string DataSource)
         {
             IsDataChanged = true;
             myLabel ctl = new myLabel();
@@ -77,8 +76,8 @@ namespace EltaTia.Mod
             ctl.Property.FontSize = ctl.Font.Size;
             // Property keeps size and position in millimetres, mirrored from the pixel values. At
             // this point Location is still (0,0), so the stored position starts at 0 mm.
-            ctl.Property.Size = new SizeF(IxdeVo.Pixeltomm(ctl.Size.Width), IxdeVo.Pixeltomm(ctl.Size.Height));
-            ctl.Property.Postion = new PointF(IxdeVo.Pixeltomm(ctl.Location.X), IxdeVo.Pixeltomm(ctl.Location.Y));
+            ctl.Property.Size = new SizeF(PrintHelper.Pixeltomm(ctl.Size.Width), PrintHelper.Pixeltomm(ctl.Size.Height));
+            ctl.Property.Postion = new PointF(PrintHelper.Pixeltomm(ctl.Location.X), PrintHelper.Pixeltomm(ctl.Location.Y));
             //##3 设置可拖动
             DragControl.MoveControl mf = new DragControl.MoveControl(ctl);
             picPreview.Controls.Add(ctl);
@@ -177,7 +176,7 @@ namespace EltaTia.Mod
         /// <returns></returns>
         public string ResetLocationControl()
         {
-            quadaDex.Storage xml = new quadaDex.Storage();
+            Storage xml = new Storage();
 
             foreach (Control ctl in picPreview.Controls)
             {
@@ -186,8 +185,8 @@ namespace EltaTia.Mod
                 myLabel _ctl; if ((_ctl = ctl as myLabel) == null) continue;
                 // Pixels are recomputed from the stored millimetres, so boxes keep their physical
                 // place after the preview is resized.
-                _ctl.Size = new System.Drawing.Size(IxdeVo.MMtopixel(_ctl.Property.Size.Width), IxdeVo.MMtopixel(_ctl.Property.Size.Height));
-                _ctl.Location = new System.Drawing.Point(IxdeVo.MMtopixel(_ctl.Property.Postion.X), IxdeVo.MMtopixel(_ctl.Property.Postion.Y));
+                _ctl.Size = new System.Drawing.Size(PrintHelper.MMtopixel(_ctl.Property.Size.Width), PrintHelper.MMtopixel(_ctl.Property.Size.Height));
+                _ctl.Location = new System.Drawing.Point(PrintHelper.MMtopixel(_ctl.Property.Postion.X), PrintHelper.MMtopixel(_ctl.Property.Postion.Y));
             }
 
             return xml.GetXMLText();
@@ -207,7 +206,7 @@ namespace EltaTia.Mod
         /// </summary>
         public string SaveControl()
         {
-            Storage xml = new quadaDex.Storage();
+            Storage xml = new Storage();
             foreach (Control ctl in this.picPreview.Controls)
             {
                 myLabel _ctl; if ((_ctl = ctl as myLabel) == null) continue;
@@ -216,11 +215,11 @@ namespace EltaTia.Mod
                 // Width, height and position are saved from the live pixel geometry converted to
                 // mm, not from Property.Size or Property.Postion. Dragging is therefore captured
                 // even if Property was not updated.
-                xml.SetAttrValue("Width", (double)IxdeVo.Pixeltomm(_ctl.Size.Width));
-                xml.SetAttrValue("Height", (double)IxdeVo.Pixeltomm(_ctl.Size.Height));
+                xml.SetAttrValue("Width", PrintHelper.Pixeltomm(_ctl.Size.Width));
+                xml.SetAttrValue("Height", PrintHelper.Pixeltomm(_ctl.Size.Height));
                 xml.SetAttrValue("FontSize", (double)_ctl.Font.Size);
-                xml.SetAttrValue("Left", (double)IxdeVo.Pixeltomm(_ctl.Location.X));
-                xml.SetAttrValue("Top", (double)IxdeVo.Pixeltomm(_ctl.Location.Y));
+                xml.SetAttrValue("Left", PrintHelper.Pixeltomm(_ctl.Location.X));
+                xml.SetAttrValue("Top", PrintHelper.Pixeltomm(_ctl.Location.Y));
                 xml.SetAttrValue("Multiline", _ctl.Property.Multiline);
 
                 xml.SetAttrValue("align", _ctl.AlignStr);
@@ -274,14 +273,14 @@ namespace EltaTia.Mod
                 itemxml.SelectNode3(fontnode);
                 myLabel mylabel = new myLabel();
                 mylabel.Font = new System.Drawing.Font("黑体", (float)itemxml.GetAttrValue("FontSize", 10d), System.Drawing.FontStyle.Regular);
-                mylabel.Size = new System.Drawing.Size(IxdeVo.MMtopixel(itemxml.GetAttrValue("Width", 50d)), IxdeVo.MMtopixel(itemxml.GetAttrValue("Height", 10d)));//新建控件初始大小
+                mylabel.Size = new System.Drawing.Size(PrintHelper.MMtopixel(itemxml.GetAttrValue("Width", 50d)), PrintHelper.MMtopixel(itemxml.GetAttrValue("Height", 10d)));//新建控件初始大小
                 mylabel.Property.Multiline = itemxml.GetAttrValueByBool("Multiline", false);
                 // A stored size of zero would make an unclickable box, so a visible minimum is
                 // used. Property.Size still keeps the stored millimetres.
                 if (mylabel.Size.Height == 0) mylabel.Height = 21;
                 if (mylabel.Size.Width == 0) mylabel.Width = 100;
                 mylabel.Property.Size = new SizeF((float)itemxml.GetAttrValue("Width", 50d), (float)itemxml.GetAttrValue("Height", 10d));
-                mylabel.Location = new Point(IxdeVo.MMtopixel(itemxml.GetAttrValue("Left", 0d)), IxdeVo.MMtopixel(itemxml.GetAttrValue("Top", 0d)));
+                mylabel.Location = new Point(PrintHelper.MMtopixel(itemxml.GetAttrValue("Left", 0d)), PrintHelper.MMtopixel(itemxml.GetAttrValue("Top", 0d)));
                 mylabel.Property.Postion = new PointF((float)itemxml.GetAttrValue("Left", 0d), (float)itemxml.GetAttrValue("Top", 0d));
                 // Negative positions are clamped on screen only. Property.Postion keeps the stored
                 // value, so ResetLocationControl moves the box back there.
@@ -289,8 +288,8 @@ namespace EltaTia.Mod
                 if (mylabel.Location.X < 0) mylabel.Left = 0;
 
                 // If sType is missing, the value falls back to 0, the 自定义 type.
-                eltaTia.ClsProperty.En_Type sType = eltaTia.ClsProperty.En_Type.自定义;
-                try { sType = (eltaTia.ClsProperty.En_Type)itemxml.GetAttrValue("sType", 0); }
+                ClsProperty.En_Type sType = ClsProperty.En_Type.自定义;
+                try { sType = (ClsProperty.En_Type)itemxml.GetAttrValue("sType", 0); }
                 catch { }
                 mylabel.Property.Type = sType;
                 mylabel.Property.Title = itemxml.GetAttrValue("Title");
@@ -340,7 +339,7 @@ namespace EltaTia.Mod
         private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
             IsDataChanged = true;
-            eltaTia.ClsProperty p = (eltaTia.ClsProperty)propertyGrid1.SelectedObject;
+            ClsProperty p = (ClsProperty)propertyGrid1.SelectedObject;
 
             // The box is found by the property's Name, so that name must equal the control's Name
             // for the edit to reach the label.
@@ -367,7 +366,7 @@ namespace EltaTia.Mod
         private void txtPicPath_TextChanged(object sender, EventArgs e)
         {
             // 载入图片
-            string picpath = IxdeVo.GetTruePath(txtPicPath.Text);
+            string picpath = PrintHelper.GetTruePath(txtPicPath.Text);
             // The previous picture is released once replaced, so its file is not kept open.
             Image oldImg = picPreview.Image;
             if (File.Exists(picpath))
@@ -378,12 +377,12 @@ namespace EltaTia.Mod
                 // The page size is taken from the image's physical size: pixels divided by DPI
                 // gives inches, which are then converted to mm. For example, 2480 px at 300 DPI is
                 // 8.267 in.
-                numWidth.Value = Convert.ToDecimal(IxdeVo.InchesTomm(img.Width / Convert.ToDecimal(img.HorizontalResolution)));
-                numHeight.Value= Convert.ToDecimal(IxdeVo.InchesTomm(img.Height / Convert.ToDecimal(img.VerticalResolution)));
+                numWidth.Value = Convert.ToDecimal(PrintHelper.InchesTomm(img.Width / Convert.ToDecimal(img.HorizontalResolution)));
+                numHeight.Value= Convert.ToDecimal(PrintHelper.InchesTomm(img.Height / Convert.ToDecimal(img.VerticalResolution)));
                 // The preview is resized from the rounded mm values, so it matches the page fields
                 // rather than the raw image pixels.
-                picPreview.Width = IxdeVo.MMtopixel((float)numWidth.Value);
-                picPreview.Height = IxdeVo.MMtopixel((float)numHeight.Value);
+                picPreview.Width = PrintHelper.MMtopixel((float)numWidth.Value);
+                picPreview.Height = PrintHelper.MMtopixel((float)numHeight.Value);
                 // The boxes are laid out again from their stored millimetres to fit the new
                 // preview scale.
                 ResetLocationControl();
@@ -416,13 +415,13 @@ namespace EltaTia.Mod
         {
             string name = GetNewName();
             // The caption number matches the name number, for example custom2 becomes 自定义2.
-            AddControl(name, "自定义" + name.Replace("custom", ""), eltaTia.ClsProperty.En_Type.自定义, "", "");
+            AddControl(name, "自定义" + name.Replace("custom", ""), ClsProperty.En_Type.自定义, "", "");
         }
 
         private void 添加数据库字段ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string name = GetNewName();
-            AddControl(name, "数据字段" + name.Replace("custom", ""), eltaTia.ClsProperty.En_Type.数据字段, "", "");
+            AddControl(name, "数据字段" + name.Replace("custom", ""), ClsProperty.En_Type.数据字段, "", "");
         }
 
         private void BtnAddLabel_Click(object sender, EventArgs e)

@@ -2,9 +2,10 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using eltaTia.Mod;
 
 
-namespace EltaTia
+namespace eltaTia
 {
     /// <summary>
     /// Fills PrintDocument pages from an XML template. Data tables are fetched once per job and
@@ -169,9 +170,9 @@ namespace EltaTia
             // PaperSize takes hundredths of an inch, so the template size is scaled by 100 before
             // conversion. In landscape, Height goes in as the paper width. For example, Width 210
             // and Height 297 gives the paper width from 29700 and the height from 21000.
-            PaperSize pz = new PaperSize(PaperName, (int)eltaTia.Mod.IxdeVo.MMToInches(height * 100), (int)eltaTia.Mod.IxdeVo.MMToInches(width * 100));
+            PaperSize pz = new PaperSize(PaperName, (int)PrintHelper.MMToInches(height * 100), (int)PrintHelper.MMToInches(width * 100));
             if (!this.Landscape)
-                pz = new PaperSize(PaperName, (int)eltaTia.Mod.IxdeVo.MMToInches(width * 100), (int)eltaTia.Mod.IxdeVo.MMToInches(height * 100));
+                pz = new PaperSize(PaperName, (int)PrintHelper.MMToInches(width * 100), (int)PrintHelper.MMToInches(height * 100));
 
             _Print_Doc.DefaultPageSettings.PaperSize = pz;
         }
@@ -220,10 +221,10 @@ namespace EltaTia
                 
                 if (IsInch)
                 {
-                    width = eltaTia.Mod.IxdeVo.MMToInches(width);
-                    height = eltaTia.Mod.IxdeVo.MMToInches(height);
+                    width = PrintHelper.MMToInches(width);
+                    height = PrintHelper.MMToInches(height);
                 }
-                string previewPic = eltaTia.Mod.IxdeVo.GetTruePath(s.GetAttrValue("PreviewPicPath", ""));
+                string previewPic = PrintHelper.GetTruePath(s.GetAttrValue("PreviewPicPath", ""));
 
 
 
@@ -258,17 +259,17 @@ namespace EltaTia
                     PointF point = new PointF((float)(s_print_xml.GetAttrValue("Left", 0.00) + this.MarginLeft), (float)(s_print_xml.GetAttrValue("Top", 0.00) + this.MarginTop));
                     if (IsInch)
                     {
-                        size = new SizeF(eltaTia.Mod.IxdeVo.MMToInches(size.Width), eltaTia.Mod.IxdeVo.MMToInches(size.Height));
-                        point = new PointF(eltaTia.Mod.IxdeVo.MMToInches(point.X), eltaTia.Mod.IxdeVo.MMToInches(point.Y));
+                        size = new SizeF(PrintHelper.MMToInches(size.Width), PrintHelper.MMToInches(size.Height));
+                        point = new PointF(PrintHelper.MMToInches(point.X), PrintHelper.MMToInches(point.Y));
                     }
                     
                     string title = s_print_xml.GetAttrValue("Title");
-                    eltaTia.ClsProperty.En_Type enType = eltaTia.ClsProperty.En_Type.自定义;
+                    ClsProperty.En_Type enType = ClsProperty.En_Type.自定义;
                     try
                     {
                         // If reading sType fails, the field stays 自定义. Any value outside the two
                         // cases below adds no text.
-                        enType = (eltaTia.ClsProperty.En_Type)s_print_xml.GetAttrValueByInt("sType", 0);
+                        enType = (ClsProperty.En_Type)s_print_xml.GetAttrValueByInt("sType", 0);
                     }
                     catch { }
 
@@ -278,7 +279,7 @@ namespace EltaTia
 
                     switch (enType)
                     {
-                        case eltaTia.ClsProperty.En_Type.自定义:
+                        case ClsProperty.En_Type.自定义:
                             // A non-empty format prints the current date and time. Otherwise the
                             // value is printed, or the Title when the value is empty.
                             string format = s_print_xml.GetAttrValue("format");
@@ -290,9 +291,9 @@ namespace EltaTia
                                 }
                                 else listStr.Add(s_print_xml.GetAttrValue("value"));
                             }
-                            else listStr.Add(System.DateTime.Now.ToString(format));
+                            else listStr.Add(DateTime.Now.ToString(format));
                             break;
-                        case eltaTia.ClsProperty.En_Type.数据字段:
+                        case ClsProperty.En_Type.数据字段:
                             string datasouce = s_print_xml.GetAttrValue("DataSource");
                             if (datasouce != "") //datasourece不为空才处理
                             {
@@ -445,7 +446,7 @@ namespace EltaTia
 
                         }
                         if (IsInch)
-                            pointy += lineHigh + eltaTia.Mod.IxdeVo.MMToInches(s_print_xml.GetAttrValue("LineSpace", 0));
+                            pointy += lineHigh + PrintHelper.MMToInches(s_print_xml.GetAttrValue("LineSpace", 0));
                         else
                             pointy += lineHigh + s_print_xml.GetAttrValue("LineSpace", 0);
                        

@@ -1,4 +1,4 @@
-namespace EltaTia.Mod
+namespace eltaTia.Mod
 {
     partial class PrintModEdit
     {

@@ -58,8 +58,8 @@ namespace eltaTia.Mod {
         /// </summary>
         public ClsProperty Property {
             get {
-                _Property.Size = new SizeF(IxdeVo.Pixeltomm(this.Size.Width), IxdeVo.Pixeltomm(this.Size.Height));
-                _Property.Postion=new PointF(IxdeVo.Pixeltomm(this.Location.X), IxdeVo.Pixeltomm(this.Location.Y));                
+                _Property.Size = new SizeF(PrintHelper.Pixeltomm(this.Size.Width), PrintHelper.Pixeltomm(this.Size.Height));
+                _Property.Postion=new PointF(PrintHelper.Pixeltomm(this.Location.X), PrintHelper.Pixeltomm(this.Location.Y));                
                 _Property.FontSize = this.Font.Size;                
                 _Property.Name = this.Name;
                 return _Property;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-namespace EltaTia
+namespace eltaTia
 {
     /// <summary>
     /// Summary description for frmPrintPreview.
