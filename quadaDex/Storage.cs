@@ -14,8 +14,7 @@ public class Storage
 
     public Storage()
     {
-        string XMLText = "<root></root>";
-        xmlDoc.LoadXml(XMLText);
+        xmlDoc.LoadXml("<root></root>");
     }
 
     public Storage(string XMLText)
@@ -49,7 +48,7 @@ public class Storage
         }
     }
 
-       //加载不含节点的空xml...
+    //加载不含节点的空xml...
     public int LoadEmptyXMLText()
     {
         try
@@ -62,8 +61,8 @@ public class Storage
             return 0;
         }
 
-       }
-       //从文件加载xml文本
+    }
+    //从文件加载xml文本
     public int LoadFromFile(string FilePath)
     {
         try
@@ -115,10 +114,9 @@ public class Storage
     {
         try
         {
-            XmlNode xn = null;
             // AttrName is placed into the path as written; a name that is not a valid XPath name
             // makes SelectSingleNode throw, and the catch reports 0.
-            xn = xmlDoc.SelectSingleNode("root/list[@" + AttrName + "=" + XPathLiteral(sValue) + "]");
+            XmlNode xn = xmlDoc.SelectSingleNode("root/list[@" + AttrName + "=" + XPathLiteral(sValue) + "]");
             if (xn == null) return 0;
             return 1;
         }
@@ -276,8 +274,7 @@ public class Storage
     {
         try
         {
-            string str = element.GetAttribute(strNode);
-            return str;
+            return element.GetAttribute(strNode);
         }
         catch
         {
@@ -385,7 +382,7 @@ public class Storage
             // Looks up an element named root; after loading a document whose top element has
             // another name this is null and the call returns 0.
             XmlNode root = xmlDoc.SelectSingleNode("root");//查找<Root>
-            XmlNode xn = (XmlNode)xmlDoc.CreateElement("list");//创建一个<list>节点
+            XmlNode xn = xmlDoc.CreateElement("list");//创建一个<list>节点
             // The new entry is not made current; use AddNode2 when its attributes must be set
             // next.
             root.AppendChild(xn);//把<list>节点添加到<root>节点中
@@ -405,7 +402,7 @@ public class Storage
         try
         {
             XmlNode root = xmlDoc.SelectSingleNode("root");//查找<Root>
-            this.xmlNode = (XmlNode)xmlDoc.CreateElement("list");//创建一个<list>节点
+            this.xmlNode = xmlDoc.CreateElement("list");//创建一个<list>节点
             root.AppendChild(xmlNode);//把<list>节点添加到<root>节点中
             this.element = (XmlElement)xmlNode;//根据xn节点创建XmlElement
             element.SetAttribute(strName, strValue);//设置属性值
@@ -423,7 +420,7 @@ public class Storage
         try
         {
             XmlNode root = xmlDoc.SelectSingleNode("root");//查找<Root>
-            XmlNode newNode = (XmlNode)xmlDoc.CreateElement("list");//创建一个<list>节点
+            XmlNode newNode = xmlDoc.CreateElement("list");//创建一个<list>节点
             // A null xn makes InsertBefore append at the end; an xn that is not a child of root
             // throws and returns 0, and the current entry is kept.
             root.InsertBefore(newNode, xn);//把<list>节点插入到xn节点之前
