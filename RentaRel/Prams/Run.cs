@@ -48,7 +48,7 @@ namespace RentaRel.Prams
                         mWhere = "CmdId=@CmdId"; rq.AddField("CmdId", RunPram.Substring(6));
                     }else  if (RunPram.StartsWith("id=", StringComparison.OrdinalIgnoreCase))
                         {
-                        mWhere = "id=@id"; rq.AddField("id", quadaDex.VarExtension.ToInt(RunPram.Substring(3)));
+                        mWhere = "id=@id"; rq.AddField("id", RunPram.Substring(3).ToInt());
                     }
 
                     // An unrecognised RunPram skips the lookup and keeps the values from info.
@@ -61,7 +61,7 @@ namespace RentaRel.Prams
                         if (db.HaveData(dset))
                         {
                             DataRow drow = dset.Tables[0].Rows[0];
-                            TruePath = quadaDex.RyFiles.GetRealPath(drow["Path"].ToString());
+                            TruePath = RyFiles.GetRealPath(drow["Path"].ToString());
                             RunPram = drow["RunPram"].ToString();
                             SetJson = drow["SetJson"].ToString();
                             StartPath = drow["StartPath"].ToString();
@@ -82,7 +82,7 @@ namespace RentaRel.Prams
             // trimmed so a directory target yields its parent rather than itself.
             if (StartPath.Length == 0)
             {
-                if ((File.Exists(TruePath) == true) || (Directory.Exists(TruePath) == true))
+                if (File.Exists(TruePath) || Directory.Exists(TruePath))
                 {
                     StartPath = Path.GetDirectoryName(TruePath.TrimEnd('\\'));
                 }
@@ -116,7 +116,7 @@ namespace RentaRel.Prams
                 }
             }
 
-            if (RunasAdmin == true)
+            if (RunasAdmin)
             {
                 return RunProcessAsAdmin(TruePath, RunPram, StartPath);
             }
@@ -131,7 +131,7 @@ namespace RentaRel.Prams
                 }
                 else
                 {
-                    return quadaDex.RyFiles.RunFile(TruePath, RunPram, StartPath);
+                    return RyFiles.RunFile(TruePath, RunPram, StartPath);
                 }
             }
             
@@ -151,7 +151,7 @@ namespace RentaRel.Prams
                 proc.Verb = "runas";
                 proc.Arguments = parameters;
                 proc.ErrorDialog = true;
-                Process myProc = System.Diagnostics.Process.Start(proc);
+                Process myProc = Process.Start(proc);
                 if (myProc != null) myProc.Dispose();
                 // Success returns 37, a value above 32, matching the ShellExecute convention of
                 // treating such results as success.

@@ -10,16 +10,10 @@ using RentaRel.Config;
 using RentaRel.Prams;
 using FennoNo;
 using talveVik;
-
-using DataProvider = talveVik.DataProvider;
-using PanelEx = galreNo.PanelEx;
-using rySearch = galreNo.rySearch;
-using Msg = RentaRel.Prams.Msg;
-using TabList = galreNo.TabList;
-using RyQuickSQL = talveVik.RyQuickSQL;
-using IDbInterface = talveVik.IDbInterface;
-
+using galreNo;
 using quadaDex;
+
+using Msg = RentaRel.Prams.Msg;
 namespace RentaRel
 {
     public partial class FrmInCMD : SKinForm
@@ -849,7 +843,7 @@ namespace RentaRel
                         worker.DoWork += (object s, DoWorkEventArgs args) =>
                         {
                             //休眠0.5秒
-                            System.Threading.Thread.Sleep(500);
+                            Thread.Sleep(500);
                         };
                         //完成时执行的动作
                         worker.RunWorkerCompleted += (object s, RunWorkerCompletedEventArgs args) =>
@@ -894,7 +888,7 @@ namespace RentaRel
                         worker.DoWork += (object s, DoWorkEventArgs args) =>
                         {
                             //休眠0.5秒
-                            System.Threading.Thread.Sleep(500);
+                            Thread.Sleep(500);
                         };
                         //完成时执行的动作
                         worker.RunWorkerCompleted += (object s, RunWorkerCompletedEventArgs args) =>
@@ -1021,7 +1015,7 @@ namespace RentaRel
             else
             {
                 //拖放点
-                Point p = ((galreNo.IconViewEx)sender).PointToClient(new Point(e.X, e.Y));
+                Point p = ((IconViewEx)sender).PointToClient(new Point(e.X, e.Y));
                 ListViewItem itemDest = IconViewEx1.GetItemAt(p.X, p.Y);
                 if (itemDest == null)
                 {
@@ -1077,7 +1071,7 @@ namespace RentaRel
         private void IconViewEx1_DragOver(object sender, DragEventArgs e)
         {
             ListViewItem hilightItem = null;
-            if (sender is galreNo.IconViewEx)
+            if (sender is IconViewEx)
             {
                 //如果是文件拖入
                 object FileList = e.Data.GetData(DataFormats.FileDrop);
@@ -1114,13 +1108,13 @@ namespace RentaRel
                 }
 
                 //文件位置
-                galreNo.IconViewEx lsv = (galreNo.IconViewEx)sender;
+                IconViewEx lsv = (IconViewEx)sender;
                 Point p = lsv.PointToClient(new Point(e.X, e.Y));
                 hilightItem = lsv.GetItemAt(p.X, p.Y);
             }
-            else if (sender is galreNo.TabList)
+            else if (sender is TabList)
             {
-                galreNo.TabList lsv = (galreNo.TabList)sender;
+                TabList lsv = (TabList)sender;
                 Point p = lsv.PointToClient(new Point(e.X, e.Y));
                 hilightItem = lsv.GetItemAt(p.X, p.Y);
             }
@@ -1167,7 +1161,7 @@ namespace RentaRel
         {
             LblDrag.Visible = false;
             //拖放点
-            Point p = ((galreNo.TabList)sender).PointToClient(new Point(e.X, e.Y));
+            Point p = ((TabList)sender).PointToClient(new Point(e.X, e.Y));
             ListViewItem itemDest = TabList_Column.GetItemAt(p.X, p.Y);
             if (itemDest == null)
             {
@@ -1291,7 +1285,7 @@ namespace RentaRel
         {
             LblDrag.Visible = false;
             //拖放点
-            Point p = ((galreNo.TabList)sender).PointToClient(new Point(e.X, e.Y));
+            Point p = ((TabList)sender).PointToClient(new Point(e.X, e.Y));
             ListViewItem itemDest = TabList_Type.GetItemAt(p.X, p.Y);
             if (itemDest == null)
             {
@@ -1443,7 +1437,7 @@ namespace RentaRel
         }
 
         //根据list来排序
-        void ReSortSoftByList(talveVik.IDbInterface db)
+        void ReSortSoftByList(IDbInterface db)
         {
             db.BeginTransaction();
             for (int i = 0; i < IconViewEx1.Items.Count; i++)
@@ -1525,7 +1519,7 @@ namespace RentaRel
                     worker.DoWork += (object s, DoWorkEventArgs args) =>
                     {
                         //休眠0.5秒
-                        System.Threading.Thread.Sleep(500);
+                        Thread.Sleep(500);
                     };
                     //完成时执行的动作
                     worker.RunWorkerCompleted += (object s, RunWorkerCompletedEventArgs args) =>

@@ -200,7 +200,7 @@ namespace RentaRel.Prams
         /// </summary>
         /// <param name="dataType"></param>
         /// <param name="ConnStr"></param>
-        public static void CreateTable(talveVik.DataProvider.DataProviderType dataType, string ConnStr)
+        public static void CreateTable(DataProvider.DataProviderType dataType, string ConnStr)
         {
             // The same routine builds the tables for both the entries file and the system file, so
             // each file gets Softs, Columns and Setting.
@@ -262,7 +262,7 @@ namespace RentaRel.Prams
         /// </summary>
         /// <param name="dataType"></param>
         /// <param name="ConnStr"></param>
-        public static void CreateSysTable(talveVik.DataProvider.DataProviderType dataType, string ConnStr)
+        public static void CreateSysTable(DataProvider.DataProviderType dataType, string ConnStr)
         {
             IDbInterface db = CreateDataProvider(dataType);
             int res = db.ConnDb(ConnStr);
@@ -281,7 +281,7 @@ namespace RentaRel.Prams
         /// <summary>
         /// 创建日志的表
         /// </summary>
-        public static void CreateTable_Logs(talveVik.DataProvider.DataProviderType dataType)
+        public static void CreateTable_Logs(DataProvider.DataProviderType dataType)
         {
             DataProvider dsTools = new DataProvider();
             IDbInterface db = CreateDataProvider(dataType);

@@ -1225,7 +1225,7 @@ namespace RentaRel
             string path = info.TruePath;
 
             // Works for folder shortcuts as well as files.
-            if (System.IO.File.Exists(path) || System.IO.Directory.Exists(path))
+            if (File.Exists(path) || Directory.Exists(path))
             {
                 RyFiles.OpenFolderGotoFile(path);
             }
@@ -1873,7 +1873,7 @@ namespace RentaRel
             // Hotkeys are paused while settings are open, so pressing keys to record a new hotkey
             // does not trigger the current ones.
             hotkey.Enabled = false;
-            RentaRel.Config.FrmSetting frm = new RentaRel.Config.FrmSetting();
+            FrmSetting frm = new FrmSetting();
             frm.TopMost = this.TopMost;
 
             if (!ShowInScreenCenter)

@@ -130,7 +130,7 @@ namespace RentaRel
                 if(IconPath.Length>0 && IconPath.IndexOfEx("<app>")!=0 && IconPath!=TxtPath.Text)
                 {
                     bool isChange;
-                    string iconPath= quadaDex.RyFiles.AddFileToFolder(RyFiles.GetRealPath(IconPath),Soft_Info.UserDataFolder + "\\SoftLogos",true, out isChange);
+                    string iconPath= RyFiles.AddFileToFolder(RyFiles.GetRealPath(IconPath),Soft_Info.UserDataFolder + "\\SoftLogos",true, out isChange);
                     if(isChange)
                     {
                         IconPath = RyFiles.GetRelativePath(iconPath);
@@ -203,7 +203,7 @@ namespace RentaRel
                     info.AddField("Hotkey", hotkeyTextBox1.HaveHotKey? hotkeyTextBox1.HotKey : "");
                     // Stores the full pinyin and the first-letter pinyin of the name on two lines
                     // separated by CR LF, e.g. for searching by either form.
-                    info.AddField("Pinyin", quadaDex.PinYin.Convert(TxtName.Text) + "\r\n" + quadaDex.PinYin.ConvertFirstPY(TxtName.Text));
+                    info.AddField("Pinyin", PinYin.Convert(TxtName.Text) + "\r\n" + PinYin.ConvertFirstPY(TxtName.Text));
                     info.AddField("editTime", DateTime.Now);
 
                     // Any IsAdd of 1 or more inserts a new row; 0 or less updates the row with id
@@ -241,7 +241,7 @@ namespace RentaRel
                         // that is refused or can't connect keeps the old file.
                         if (orgion_IconPath.Length > 0 && orgion_IconPath.StartsWith("<app>\\UserDb\\SoftLogos",StringComparison.OrdinalIgnoreCase))
                         {
-                            quadaDex.RyFiles.DeleteFile(RyFiles.GetRealPath(orgion_IconPath));
+                            RyFiles.DeleteFile(RyFiles.GetRealPath(orgion_IconPath));
                         }
                     }
                     DialogResult = DialogResult.OK;

@@ -1,5 +1,4 @@
 using System;
-using RentaRel.Prams;
 using System.Drawing;
 
 using System.IO;
