@@ -127,12 +127,12 @@ namespace quadaDex
                 // Only mouse-driven changes cascade. Setting Checked from code raises AfterCheck
                 // with a non-mouse action, so the parent and child updates below do not set off
                 // further cascades.
-                if (e.Node.Checked == true && e.Action == TreeViewAction.ByMouse)
+                if (e.Node.Checked && e.Action == TreeViewAction.ByMouse)
                 {
                     TreeParentChecked(e.Node, true);//首先递归设置Tn的所有父节点都被设置为Checked
                     this.setChildNodeCheckedState(e.Node, true);
                 }
-                else if (e.Node.Checked == false && e.Action == TreeViewAction.ByMouse)
+                else if (!e.Node.Checked && e.Action == TreeViewAction.ByMouse)
                 {
                     bool bl = false;
                     TreeNode tnTop = e.Node.Parent;
@@ -143,7 +143,7 @@ namespace quadaDex
                         // checked.
                         for (int i = 0; i < tnTop.Nodes.Count; i++)
                         {
-                            if (tnTop.Nodes[i].Checked == true)
+                            if (tnTop.Nodes[i].Checked)
                             {
                                 bl = true;
                                 break;
