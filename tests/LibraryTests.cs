@@ -179,10 +179,12 @@ namespace Tests
             Ui.Call(edit, "Ct_KeyDown", date, new KeyEventArgs(Keys.Delete));
             Assert.True(edit.IsDataChanged);
 
+            Ui.Get<NumericUpDown>(edit, "numWidth").Value = 209.97m;
             string file = Path.Combine(Path.GetTempPath(), "mod_" + Guid.NewGuid().ToString("N"), "mod.xml");
             edit.SaveToFile(file);
             PrintModEdit other = NewEditor();
             Assert.Equal(1, other.LoadFromFile(file));
+            Assert.Equal(209.97m, Ui.Get<NumericUpDown>(other, "numWidth").Value);
             Assert.Equal(0, other.LoadFromFile(file + ".missing"));
             var names = new List<string>();
             foreach (Control c in Ui.Get<PictureBox>(other, "picPreview").Controls) names.Add(c.Name);

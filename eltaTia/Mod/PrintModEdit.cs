@@ -262,8 +262,8 @@ namespace eltaTia.Mod
             // removed first.
             Storage setxml = new Storage(xml);
             setxml.SelectNode2("id", "set");
-            this.numWidth.Value = setxml.GetAttrValue("Width", 0);
-            this.numHeight.Value = setxml.GetAttrValue("Height", 0);
+            this.numWidth.Value = setxml.GetAttrValueByDecimal("Width", 0);
+            this.numHeight.Value = setxml.GetAttrValueByDecimal("Height", 0);
             this.txtPicPath.Text = setxml.GetAttrValue("PreviewPicPath", "");
             setxml.SelectNode2("id", "print_xml");
             Storage itemxml = new Storage(setxml.GetAttrValue("Value"));
